@@ -1,0 +1,700 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+using System;
+using System.Security;
+
+using Boo;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+public partial class TowerOfMevius : MonoBehaviour {
+    public virtual  void  FC_TowerFloorObjectPut(){
+        System.Int32 fnBlock = default(System.Int32);
+        System.Int32 x = default(System.Int32);
+        System.Int32 y = default(System.Int32);
+        System.Int32 gx = default(System.Int32);
+        System.String strMapChipName = null;
+        System.String fnObjData;
+        System.String fnObjName;
+        System.Int32 sx = default(System.Int32);
+        System.Int32 sy = default(System.Int32);
+        System.Int32 sz = default(System.Int32);
+        System.Int32 i = default(System.Int32);
+        System.Int32 j = default(System.Int32);
+        System.Int32 rr;
+        System.Int32 rnd;
+        System.Int32 fnMapChip;
+        System.Int32 fnMapChipRote = default(System.Int32);
+        System.Int32 fnFloorAccRnd = 0;
+        System.String strFloorAccName = null;
+        System.String strFloorAccResName = null;
+        fnFloorAccAll = 0;
+        { y=1;for(;y <= 47;y++){
+            { fnBlock=1;for(;fnBlock <= 47;fnBlock++){ TowerFloorGridObjData[fnBlock, y] = 0; } }
+        } }
+        gx = 0;
+        i = 0;
+        { sy=0;for(;sy <= 7;sy++){
+            fnObjData = "CreateChip";
+            i++;
+            fnObjName = "ray-floor" + gx + sy + "-" + i;
+            if(fnMazeSize == "2x2" || fnMazeSize == "3x2"){
+                if(sy >= 4 || i >= 9 || i == 1 || i == 3 || i == 5 || i == 7){
+                    fnObjData = "Not";
+                }
+            }else{
+                if(fnMazeSize == "2x3" || fnMazeSize == "3x3" || fnMazeSize == "4x3"){
+                    if(sy >= 5 || i >= 11 || i == 1 || i == 3 || i == 5 || i == 7 || i == 9){
+                        fnObjData = "Not";
+                    }
+                }else{
+                    if(fnMazeSize == "3x4" || fnMazeSize == "4x4"){
+                        if(sy >= 6 || i >= 13 || i == 1 || i == 3 || i == 5 || i == 7 || i == 9 || i == 11){
+                            fnObjData = "Not";
+                        }
+                    }else{
+                        if(fnMazeSize == "5x5"){
+                            if(i >= 15 || i == 1 || i == 3 || i == 5 || i == 7 || i == 9 || i == 11 || i == 13){
+                                fnObjData = "Not";
+                            }
+                        }
+                    }
+                }
+            }
+            if(fnObjData == "CreateChip"){
+                FC_LoadObjectCNX("RayFloor", fnObjName, (gx - 6) * -1600 + 800, -10, sy * 1600 - 800, 0, 0, 0);
+                FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+            }
+            fnObjData = "CreateChip";
+            i++;
+            fnObjName = "ray-floor" + gx + sy + "-" + i;
+            if(fnMazeSize == "2x2" || fnMazeSize == "3x2"){
+                if(sy >= 4 || i >= 9 || i == 1 || i == 3 || i == 5 || i == 7){
+                    fnObjData = "Not";
+                }
+            }else{
+                if(fnMazeSize == "2x3" || fnMazeSize == "3x3" || fnMazeSize == "4x3"){
+                    if(sy >= 5 || i >= 11 || i == 1 || i == 3 || i == 5 || i == 7 || i == 9){
+                        fnObjData = "Not";
+                    }
+                }else{
+                    if(fnMazeSize == "3x4" || fnMazeSize == "4x4"){
+                        if(sy >= 6 || i >= 13 || i == 1 || i == 3 || i == 5 || i == 7 || i == 9 || i == 11){
+                            fnObjData = "Not";
+                        }
+                    }else{
+                        if(fnMazeSize == "5x5"){
+                            if(i >= 15 || i == 1 || i == 3 || i == 5 || i == 7 || i == 9 || i == 11 || i == 13){
+                                fnObjData = "Not";
+                            }
+                        }
+                    }
+                }
+            }
+            if(fnObjData == "CreateChip"){
+                FC_LoadObjectCNX("RayFloor", fnObjName, (gx + 1) * -1600 + 800, -10, sy * 1600 - 800, 0, 0, 0);
+                FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+            }
+        } }
+        sy = 0;
+        i = 0;
+        { gx=1;for(;gx <= 6;gx++){
+            fnObjData = "CreateChip";
+            i++;
+            fnObjName = "ray-floor" + gx + sy + "-" + i;
+            if(fnMazeSize == "2x2" || fnMazeSize == "2x3"){
+                if(gx >= 4 || i >= 6 || i == 2 || i == 4){
+                    fnObjData = "Not";
+                }
+            }else{
+                if(fnMazeSize == "3x2" || fnMazeSize == "3x3" || fnMazeSize == "3x4"){
+                    if(gx >= 5 || i >= 8 || i == 2 || i == 4 || i == 6){
+                        fnObjData = "Not";
+                    }
+                }else{
+                    if(fnMazeSize == "4x3" || fnMazeSize == "4x4"){
+                        if(gx >= 6 || i >= 10 || i == 2 || i == 4 || i == 6 || i == 8){
+                            fnObjData = "Not";
+                        }
+                    }else{
+                        if(fnMazeSize == "5x5"){
+                            if(i >= 12 || i == 2 || i == 4 || i == 6 || i == 8 || i == 10){
+                                fnObjData = "Not";
+                            }
+                        }
+                    }
+                }
+            }
+            if(fnObjData == "CreateChip"){
+                FC_LoadObjectCNX("RayFloor", fnObjName, (1600 * gx - 800) + 0, -10, 1600 * sy - 800, 0, 0, 0);
+                FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+            }
+            fnObjData = "CreateChip";
+            i++;
+            fnObjName = "ray-floor" + gx + sy + "-" + i;
+            if(fnMazeSize == "2x2" || fnMazeSize == "2x3"){
+                if(gx >= 4 || i >= 6 || i == 2 || i == 4){
+                    fnObjData = "Not";
+                }
+            }else{
+                if(fnMazeSize == "3x2" || fnMazeSize == "3x3" || fnMazeSize == "3x4"){
+                    if(gx >= 5 || i >= 8 || i == 2 || i == 4 || i == 6){
+                        fnObjData = "Not";
+                    }
+                }else{
+                    if(fnMazeSize == "4x3" || fnMazeSize == "4x4"){
+                        if(gx >= 6 || i >= 10 || i == 2 || i == 4 || i == 6 || i == 8){
+                            fnObjData = "Not";
+                        }
+                    }else{
+                        if(fnMazeSize == "5x5"){
+                            if(i >= 12 || i == 2 || i == 4 || i == 6 || i == 8 || i == 10){
+                                fnObjData = "Not";
+                            }
+                        }
+                    }
+                }
+            }
+            if(fnObjData == "CreateChip"){
+                FC_LoadObjectCNX("RayFloor", fnObjName, (1600 * gx - 800) + 0, -10, (1600 * sy - 800) + 11200, 0, 0, 0);
+                FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+            }
+        } }
+        i = 0;
+        { y=0;for(;y <= 7;y++){
+            { gx=-8;for(;gx <= 55;gx++){
+                i++;
+                fnObjName = "outerwall" + gx + y + "-" + i;
+                FC_LoadObjectCNX("Mapchip07", fnObjName, (gx * 200 + 100) + 0, 0, (-200 * y - 100) + 0, 0, 0, 0);
+                FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+                i++;
+                fnObjName = "outerwall" + gx + y + "-" + i;
+                FC_LoadObjectCNX("Mapchip07", fnObjName, (gx * 200 + 100) + 0, 0, (-200 * y - 100) + 11200, 0, 0, 0);
+                FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+            } }
+        } }
+        { y=0;for(;y <= 47;y++){
+            { gx=-8;for(;gx <= -1;gx++){
+                i++;
+                fnObjName = "outerwall" + gx + y + "-" + i;
+                FC_LoadObjectCNX("Mapchip07", fnObjName, gx * 200 + 100, 0, ((-200 * y - 100) + 11200) - 1600, 0, 0, 0);
+                FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+                i++;
+                fnObjName = "outerwall" + gx + y + "-" + i;
+                FC_LoadObjectCNX("Mapchip07", fnObjName, (gx + 56) * 200 + 100, 0, ((-200 * y - 100) + 11200) - 1600, 0, 0, 0);
+                FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+            } }
+        } }
+        { sy=1;for(;sy <= 6;sy++){
+            { gx=1;for(;gx <= 6;gx++){
+                rr = MazeBlockData[gx, sy];
+                if(rr == 1){
+                    rnd = UnityEngine.Random.Range(0, 2);
+                    if(rnd == 0){
+                        fnMapChip = 1;
+                    }else{
+                        fnMapChip = 11;
+                    }
+                }else{
+                    if(rr == 2){
+                        rnd = UnityEngine.Random.Range(0, 2);
+                        if(rnd == 0){
+                            fnMapChip = 2;
+                        }else{
+                            fnMapChip = 12;
+                        }
+                    }else{
+                        if(rr == 3){
+                            rnd = UnityEngine.Random.Range(0, 2);
+                            if(rnd == 0){
+                                fnMapChip = 3;
+                            }else{
+                                fnMapChip = 13;
+                            }
+                        }else{
+                            if(rr == 4){
+                                rnd = UnityEngine.Random.Range(0, 2);
+                                if(rnd == 0){
+                                    fnMapChip = 4;
+                                }else{
+                                    fnMapChip = 14;
+                                }
+                            }else{
+                                if(rr == 5){
+                                    rnd = UnityEngine.Random.Range(0, 2);
+                                    if(rnd == 0){
+                                        fnMapChip = 5;
+                                    }else{
+                                        fnMapChip = 15;
+                                    }
+                                }else{
+                                    if(rr == 6){
+                                        rnd = UnityEngine.Random.Range(0, 2);
+                                        if(rnd == 0){
+                                            fnMapChip = 6;
+                                        }else{
+                                            fnMapChip = 16;
+                                        }
+                                    }else{
+                                        if(rr == 7){
+                                            rnd = UnityEngine.Random.Range(0, 2);
+                                            if(rnd == 0){
+                                                fnMapChip = 17;
+                                            }else{
+                                                fnMapChip = 25;
+                                            }
+                                        }else{
+                                            if(rr == 8){
+                                                rnd = UnityEngine.Random.Range(0, 2);
+                                                if(rnd == 0){
+                                                    fnMapChip = 18;
+                                                }else{
+                                                    fnMapChip = 26;
+                                                }
+                                            }else{
+                                                if(rr == 9){
+                                                    rnd = UnityEngine.Random.Range(0, 2);
+                                                    if(rnd == 0){
+                                                        fnMapChip = 19;
+                                                    }else{
+                                                        fnMapChip = 27;
+                                                    }
+                                                }else{
+                                                    if(rr == 10){
+                                                        rnd = UnityEngine.Random.Range(0, 2);
+                                                        if(rnd == 0){
+                                                            fnMapChip = 20;
+                                                        }else{
+                                                            fnMapChip = 28;
+                                                        }
+                                                    }else{
+                                                        if(rr == 11){
+                                                            fnMapChip = 21;
+                                                        }else{
+                                                            if(rr == 12){
+                                                                fnMapChip = 22;
+                                                            }else{
+                                                                if(rr == 13){
+                                                                    fnMapChip = 23;
+                                                                }else{
+                                                                    if(rr == 14){
+                                                                        fnMapChip = 24;
+                                                                    }else{
+                                                                        if(rr == 15){
+                                                                            rnd = UnityEngine.Random.Range(0, 5);
+                                                                            if(rnd == 0){
+                                                                                fnMapChip = 7;
+                                                                            }else{
+                                                                                if(rnd == 1){
+                                                                                    fnMapChip = 8;
+                                                                                }else{
+                                                                                    if(rnd == 2){
+                                                                                        fnMapChip = 10;
+                                                                                    }else{
+                                                                                        if(rnd == 3){
+                                                                                            fnMapChip = 29;
+                                                                                        }else{
+                                                                                            fnMapChip = 30;
+                                                                                        }
+                                                                                    }
+                                                                                }
+                                                                            }
+                                                                        }else{
+                                                                            if(rr == 99){
+                                                                                fnMapChip = 9;
+                                                                            }else{
+                                                                                fnMapChip = 0;
+                                                                            }
+                                                                        }
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                LastPutBlockData[gx, sy] = fnMapChip;
+                System.Int32 gxb;
+                System.Int32 gyb;
+                strMapChipName = string.Empty;
+                { y=0;for(;y <= 7;y++){
+                    { x=0;for(;x <= 7;x++){
+                        gxb = ((gx - 6) * -1 * 8) + x;
+                        i = (x - 7) * -1;
+                        gyb = ((sy - 1) * 8) + y;
+                        j = y;
+                        TowerFloorGridObjData[gxb, gyb] = UnityScript.Lang.UnityBuiltins.parseInt(ArrayFloorChipData[fnMapChip, i, j]);
+                    } }
+                } }
+                fnObjData = "CreateChip";
+                fnObjName = "ray-floor" + gx + sy;
+                if(fnMazeSize == "2x2"){
+                    if(gx <= 3 || sy >= 4){
+                        fnObjData = "Not";
+                    }
+                }else{
+                    if(fnMazeSize == "2x3"){
+                        if(gx <= 3 || sy >= 5){
+                            fnObjData = "Not";
+                        }
+                    }else{
+                        if(fnMazeSize == "3x2"){
+                            if(gx <= 2 || sy >= 4){
+                                fnObjData = "Not";
+                            }
+                        }else{
+                            if(fnMazeSize == "3x3"){
+                                if(gx <= 2 || sy >= 5){
+                                    fnObjData = "Not";
+                                }
+                            }else{
+                                if(fnMazeSize == "3x4"){
+                                    if(gx <= 2 || sy >= 6){
+                                        fnObjData = "Not";
+                                    }
+                                }else{
+                                    if(fnMazeSize == "4x3"){
+                                        if(gx <= 1 || sy >= 5){
+                                            fnObjData = "Not";
+                                        }
+                                    }else{
+                                        if(fnMazeSize == "4x4"){
+                                            if(gx <= 1 || sy >= 6){
+                                                fnObjData = "Not";
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                if(fnObjData == "CreateChip"){
+                    FC_LoadObjectCNX("RayFloor", fnObjName, (gx - 6) * -1600 + 800, -10, sy * 1600 - 800, 0, 0, 0);
+                    FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+                }
+                { y=0;for(;y < FloorChipDataSY;y++){
+                    { x=0;for(;x < FloorChipDataSX;x++){
+                        fnBlock = UnityScript.Lang.UnityBuiltins.parseInt(ArrayFloorChipData[fnMapChip, x, y]);
+                        if(fnBlock == 1){
+                            strMapChipName = "Mapchip01";
+                            fnMapChipRote = 0;
+                            fnObjName = "floorchip" + gx + sy + "-" + x + y;
+                        }else{
+                            fnFloorAccRnd = UnityEngine.Random.Range(1, 200);
+                        }
+                        fnFloorAccRnd = UnityEngine.Random.Range(1, 200);
+                        if(fnFloorAccRnd >= 1 && fnFloorAccRnd <= 20){
+                            fnFloorAccAll++;
+                            strFloorAccName = "floorAcce" + FC_StringValueZero(fnFloorAccAll, 4);
+                            strFloorAccResName = "flooracc/flooracc" + FC_StringValueZero(fnFloorAccRnd, 2);
+                        }else{
+                            fnFloorAccRnd = 0;
+                        }
+                        if(fnBlock >= 2){
+                            if(fnBlock == 2){
+                                strMapChipName = "Mapchip04";
+                                fnMapChipRote = 0;
+                            }else{
+                                if(fnBlock == 3){
+                                    strMapChipName = "Mapchip03";
+                                    fnMapChipRote = 0;
+                                }else{
+                                    if(fnBlock == 4){
+                                        strMapChipName = "Mapchip04";
+                                        fnMapChipRote = 90;
+                                    }else{
+                                        if(fnBlock == 5){
+                                            strMapChipName = "Mapchip03";
+                                            fnMapChipRote = 270;
+                                        }else{
+                                            if(fnBlock == 6){
+                                                strMapChipName = "Mapchip07";
+                                                fnMapChipRote = 0;
+                                            }else{
+                                                if(fnBlock == 7){
+                                                    strMapChipName = "Mapchip03";
+                                                    fnMapChipRote = 90;
+                                                }else{
+                                                    if(fnBlock == 8){
+                                                        strMapChipName = "Mapchip04";
+                                                        fnMapChipRote = 270;
+                                                    }else{
+                                                        if(fnBlock == 9){
+                                                            strMapChipName = "Mapchip03";
+                                                            fnMapChipRote = 180;
+                                                        }else{
+                                                            if(fnBlock == 10){
+                                                                strMapChipName = "Mapchip04";
+                                                                fnMapChipRote = 180;
+                                                            }else{
+                                                                if(fnBlock == 11){
+                                                                    strMapChipName = "Mapchip05";
+                                                                    fnMapChipRote = 0;
+                                                                }else{
+                                                                    if(fnBlock == 12){
+                                                                        strMapChipName = "Mapchip05";
+                                                                        fnMapChipRote = 90;
+                                                                    }else{
+                                                                        if(fnBlock == 13){
+                                                                            strMapChipName = "Mapchip06";
+                                                                            fnMapChipRote = 0;
+                                                                        }else{
+                                                                            if(fnBlock == 14){
+                                                                                strMapChipName = "Mapchip06";
+                                                                                fnMapChipRote = 90;
+                                                                            }else{
+                                                                                if(fnBlock == 15){
+                                                                                    strMapChipName = "Mapchip06";
+                                                                                    fnMapChipRote = 180;
+                                                                                }else{
+                                                                                    if(fnBlock == 16){
+                                                                                        strMapChipName = "Mapchip06";
+                                                                                        fnMapChipRote = 270;
+                                                                                    }else{
+                                                                                        if(fnBlock == 17){
+                                                                                            strMapChipName = "Mapchip02";
+                                                                                            fnMapChipRote = 0;
+                                                                                        }else{
+                                                                                            strMapChipName = string.Empty;
+                                                                                            fnObjName = string.Empty;
+                                                                                        }
+                                                                                    }
+                                                                                }
+                                                                            }
+                                                                        }
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            fnObjName = "floorwall" + fnBlock + "-" + gx + sy + "-" + x + y;
+                        }
+                        if(fnBlock > 0 && fnObjData == "CreateChip"){
+                            sx = (x * -200 + 100) + ((gx - 6) * -1600 + 1400);
+                            sz = (y * 200) + ((sy - 1) * 1600) + 100;
+                            FC_LoadObjectCNX(strMapChipName, fnObjName, sx, 0, sz, 0, fnMapChipRote, 0);
+                            FC_NestleObject(fnObjName, "TowerMap/CreateFloor/Mapchips");
+                        }
+                        if(fnBlock == 1 && fnObjData == "CreateChip"){
+                            if(fnFloorAccRnd >= 1 && fnFloorAccRnd <= 20){
+                                FC_LoadObjectCNX(strFloorAccResName, strFloorAccName, sx, 0, sz, 0, fnMapChipRote, 0);
+                                FC_NestleObject(strFloorAccName, "TowerMap/CreateFloor/FloorAcc");
+                            }
+                        }
+                    } }
+                } }
+            } }
+        } }
+    }
+    public virtual  void  FC_TowerFloorMinimapSet(){
+        System.Int32 fnBlock = default(System.Int32);
+        System.Int32 y = default(System.Int32);
+        System.Int32 x = default(System.Int32);
+        { y=1;for(;y <= 6;y++){
+            { x=1;for(;x <= 6;x++){
+                fnBlock = LastPutBlockData[x, y];
+                JS_Minimap.FC_Minimap(fnBlock, x, y);
+            } }
+        } }
+    }
+    public virtual  void  FC_TowerFloorGiveUpBtn( System.String fnCommand ){
+        System.String fnObjName;
+        fnObjName = "Canvas/TowerMap/TextBox/";
+        FC_UIImageDisplay(fnCommand, fnObjName + "GiveUp");
+        if(fnCommand == "show"){
+            FC_UITextDisplay(fnCommand, fnObjName + "GiveUp/textGiveUp", LanguageData[127]);
+        }else{
+            if(fnCommand == "hide"){
+                FC_UITextDisplay(fnCommand, fnObjName + "GiveUp/textGiveUp", string.Empty);
+            }
+        }
+    }
+    public virtual  void  FC_TowerFloorCameraAngleBtn( System.String fnCommand ){
+        System.String fnObjName;
+        fnObjName = "Canvas/TowerMap/TextBox/";
+        FC_UIImageDisplay(fnCommand, fnObjName + "CameraAngleBtn");
+        FC_UIImageDisplay(fnCommand, fnObjName + "CameraAngleBtn/Image");
+    }
+    public virtual  void  FC_TowerFloorItemUsePanel( System.String fnCommand ){
+        System.String fnObjName;
+        fnObjName = "Canvas/TowerMap/ItemUsePanel/";
+        FC_UIImageDisplay(fnCommand, fnObjName + "GetKeyButton");
+        FC_UIImageDisplay(fnCommand, fnObjName + "PotButtonS");
+        FC_UIImageDisplay(fnCommand, fnObjName + "PotButtonM");
+        FC_UIImageDisplay(fnCommand, fnObjName + "PotButtonL");
+        FC_UIImageDisplay(fnCommand, fnObjName + "GetShardButton");
+        if(fnCommand == "show"){
+            FC_UIImageDisplay(fnCommand, "Canvas/TowerMap/TextBox/FloorNo");
+            textNowFloorNo.text = LanguageData[10] + " " + NowFloor;
+            textGetKey.text = "key";
+            textGetShard.text = "shard";
+        }else{
+            if(fnCommand == "hide"){
+                FC_UIImageDisplay(fnCommand, "Canvas/TowerMap/TextBox/FloorNo");
+                textNowFloorNo.text=string.Empty;
+                textGetKey.text=string.Empty;
+                textGetShard.text=string.Empty;
+                textPotS.text=string.Empty;
+                textPotM.text=string.Empty;
+                textPotL.text=string.Empty;
+                FloorKeyIcon.enabled=false;
+                ShardIcon.enabled=false;
+                PortionSIcon.enabled=false;
+                PortionMIcon.enabled=false;
+                PortionLIcon.enabled=false;
+            }
+        }
+    }
+    public virtual  void  FC_TowerFloorCanvas(){
+        System.String fnArrowX;
+        System.String fnArrowY;
+        PlayerGridX = (System.Int32)UnityEngine.Mathf.FloorToInt(PlayerPos.transform.position.x);
+        PlayerGridX /= 200;
+        PlayerGridY = (System.Int32)UnityEngine.Mathf.FloorToInt(PlayerPos.transform.position.z);
+        PlayerGridY /= 200;
+        textPlayerPos.text = "player grid\n" + "x" + PlayerGridX + ",y" + PlayerGridY;
+        if(HoldFloorItem[9] == 1 && HoldFloorItem[1] == 0 && FloorEndFlag == 0){
+            FloorKeyGridX = (System.Int32)(UnityEngine.Mathf.FloorToInt(FloorKeyPos.transform.position.x));
+            FloorKeyGridX /= 200;
+            FloorKeyGridY = (System.Int32)(UnityEngine.Mathf.FloorToInt(FloorKeyPos.transform.position.z));
+            FloorKeyGridY /= 200;
+            if(FloorKeyGridX > PlayerGridX + 2){
+                fnArrowX = "←";
+            }else{
+                if(FloorKeyGridX < PlayerGridX - 2){
+                    fnArrowX = "→";
+                }else{
+                    fnArrowX = "☀";
+                }
+            }
+            if(FloorKeyGridY > PlayerGridY + 2){
+                fnArrowY = "↓";
+            }else{
+                if(FloorKeyGridY < PlayerGridY - 2){
+                    fnArrowY = "↑";
+                }else{
+                    fnArrowY = "☀";
+                }
+            }
+            if(AppLanguage == "jpn"){
+                textCompass.text = LanguageData[75] + "\n" + fnArrowX + " " + fnArrowY;
+            }else{
+                textCompass.text = LanguageData[75] + " pos\n" + fnArrowX + " " + fnArrowY;
+            }
+        }
+        DoorGridX = (System.Int32)(UnityEngine.Mathf.FloorToInt(GoalDoorMapChipPos.transform.position.x));
+        DoorGridX /= 200;
+        DoorGridY = (System.Int32)(UnityEngine.Mathf.FloorToInt(GoalDoorMapChipPos.transform.position.z));
+        DoorGridY /= 200;
+        if(HoldFloorItem[12] == 0){
+            System.Int32 flnRank = default(System.Int32);
+            flnRank = FC_DistanceCalculation(PlayerGridX, PlayerGridY, DoorGridX, DoorGridY);
+            if(flnRank < 3){
+                HoldFloorItem[12] = 1;
+                FC_UIImageDisplay("show", "Canvas/TowerMap/TextBox/bbDoor");
+                FC_UIImageDisplay("show", "Canvas/TowerMap/TextBox/bbDoor/bbDoorField");
+            }
+        }else{
+            if(HoldFloorItem[12] == 1 && FloorEndFlag == 0){
+                if(DoorGridX > PlayerGridX + 2){
+                    fnArrowX = "←";
+                }else{
+                    if(DoorGridX < PlayerGridX - 2){
+                        fnArrowX = "→";
+                    }else{
+                        fnArrowX = "☀";
+                    }
+                }
+                if(DoorGridY > PlayerGridY + 2){
+                    fnArrowY = "↓";
+                }else{
+                    if(DoorGridY < PlayerGridY - 2){
+                        fnArrowY = "↑";
+                    }else{
+                        fnArrowY = "☀";
+                    }
+                }
+                if(AppLanguage == "jpn"){
+                    textDoor.text = LanguageData[125] + "\n" + fnArrowX + " " + fnArrowY;
+                }else{
+                    textDoor.text = LanguageData[125] + " pos\n" + fnArrowX + " " + fnArrowY;
+                }
+            }
+        }
+    }
+    public virtual  void  FC_SetLoadPanel( System.String command, System.String fnLoadText ){
+        System.Int32 fnDis = default(System.Int32);
+        System.Int32 fnDis2 = default(System.Int32);
+        System.Int32 fnDis3 = default(System.Int32);
+        if(command == "blackshow"){
+            fnDis=0;
+            SBLP_LoadPanelTransform.localPosition = new Vector3(SBLP_LoadPanelTransform.localPosition.x,fnDis,SBLP_LoadPanelTransform.localPosition.z);
+            SBLP_LoadPanelShow=1;
+            SBLP_LoadPanelImage.enabled=true;
+            SBLP_PasteImage.enabled=false;
+            SBLP_LoadText.text= string.Empty;
+        }else{
+            if(command == "show"){
+                fnDis2=0;
+                SBLP_LoadPanelTransform.localPosition = new Vector3(SBLP_LoadPanelTransform.localPosition.x,fnDis2,SBLP_LoadPanelTransform.localPosition.z);
+                SBLP_LoadPanelShow=1;
+                SBLP_LoadPanelImage.enabled=true;
+                SBLP_PasteImage.enabled=true;
+                SBLP_LoadText.text= fnLoadText;
+            }else{
+                if(command == "hide"){
+                    fnDis3=-500;
+                    SBLP_LoadPanelTransform.localPosition = new Vector3(SBLP_LoadPanelTransform.localPosition.x,fnDis3,SBLP_LoadPanelTransform.localPosition.z);
+                    SBLP_LoadPanelShow=0;
+                    SBLP_LoadPanelImage.enabled=false;
+                    SBLP_PasteImage.enabled=false;
+                    SBLP_LoadText.text= string.Empty;
+                }
+            }
+        }
+    }
+    public virtual  void  FC_SetBonusPanel( System.String command, System.String fnTitleText, System.String fnItemText ){
+        System.Int32 fnDis = default(System.Int32);
+        System.Int32 fnDis3 = default(System.Int32);
+        if(command == "show"){
+            fnDis=0;
+            SBBP_BonusPanelTransform.localPosition = new Vector3(SBBP_BonusPanelTransform.localPosition.x,fnDis,SBBP_BonusPanelTransform.localPosition.z);
+            SBBP_BonusPanelShow=1;
+            SBBP_BonusPanelImage.enabled=true;
+            SBBP_PasteBonusImage.enabled=true;
+            SBBP_BackTitleImage.enabled=true;
+            SBBP_BackPanelImage.enabled=true;
+            SBBP_BonusTitleText.text= fnTitleText;
+            SBBP_BonusItemText.text= fnItemText;
+        }else{
+            if(command == "hide"){
+                fnDis3=-500;
+                SBBP_BonusPanelTransform.localPosition = new Vector3(SBBP_BonusPanelTransform.localPosition.x,fnDis3,SBBP_BonusPanelTransform.localPosition.z);
+                SBBP_BonusPanelShow=0;
+                SBBP_BonusPanelImage.enabled=false;
+                SBBP_PasteBonusImage.enabled=false;
+                SBBP_BackTitleImage.enabled=false;
+                SBBP_BackPanelImage.enabled=false;
+                SBBP_BonusTitleText.text= string.Empty;
+                SBBP_BonusItemText.text= string.Empty;
+            }
+        }
+    }
+}
