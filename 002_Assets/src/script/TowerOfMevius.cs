@@ -503,6 +503,164 @@ public partial class TowerOfMevius : MonoBehaviour {
             } }
         } }
     }
+    //フロアに配置する 0:スタート位置 1:フロアの鍵 2-7:宝箱の鍵と宝箱 8:ゴールの扉 9:コンパス 10:砂時計 11:クリスタル 12:モンスター 13:罠
+    public virtual  void  FC_TowerFloorPlacement( System.Int32 fnPlaceNo ){
+        System.Int32 gX = default(System.Int32);
+        System.Int32 gY = default(System.Int32);
+        System.Int32 k = default(System.Int32);
+        System.Int32 m = default(System.Int32);
+        System.String[] fnItemNames = { "", "", "copperkey", "silverkey", "goldenkey", "copperbox", "silverbox", "goldenbox" };
+        System.Int32[] fnItemRates = { 0, 0, 50, 30, 15, 50, 30, 15, 0, 50, 40 };
+        System.Int32[] fnNextX = { 0, 1, 0, -1 };//隣のマス　北・東・南・西
+        System.Int32[] fnNextY = { 1, 0, -1, 0 };
+        if(fnPlaceNo == 0){
+            { k=0;for(;k < 45;k++){ fnPosX[k] = -1; fnPosY[k] = -1; } }
+            FC_FloorPlacementCell(0, out gX, out gY);
+            PlayerPos.transform.position = new Vector3(gX * 200 + 100, 0, gY * 200 + 100);
+            PlayerPos.transform.eulerAngles = new Vector3(0, 0, 0);
+            FC_PlayerPositionSync();
+            PlayerShadowCircle.renderer.enabled = true;
+            MouseP.transform.position = new Vector3(gX * 200 + 100, MouseP.transform.position.y, gY * 200 + 100);
+            MouseNaviP.transform.position = MouseP.transform.position;
+            TouchPosParticle.transform.position = MouseP.transform.position;
+            P2Distance = 0; NavigateSystemOn = 0; FloorMapMouseRayFlug = 0;
+            fnSelectedObject = null; fnSelectedObjectName = "";
+            PlayerCollisionOn = 0; ObjectPlayerCollisionOn = 0;
+            PlayerAttackMotion = 0; PlayerAttackTime = 0; CompanionAttackTime = 0; CompanionAttackMotion = 0;
+            if(CompanionAccompanying > 0){
+                CompanionPos.transform.position = PlayerPos.transform.position;
+                { k=0;for(;k < 4;k++){
+                    if(FC_FloorPlacementWalkable(gX + fnNextX[k], gY + fnNextY[k])){
+                        CompanionPos.transform.position = new Vector3((gX + fnNextX[k]) * 200 + 100, 0, (gY + fnNextY[k]) * 200 + 100);
+                        k = 4;
+                    }
+                } }
+                CompanionPos.transform.eulerAngles = new Vector3(0, 0, 0);
+                CompanionNavigatePos.transform.position = CompanionPos.transform.position;
+                FC_CompanionPositionSync();
+                CompanionShadowCircle.renderer.enabled = true;
+            }
+        }else if(fnPlaceNo == 1){
+            FC_FloorPlacementCell(8, out gX, out gY);
+            FloorKeyPos.transform.position = new Vector3(gX * 200 + 100, 10, gY * 200 + 100);
+            FloorKeyPos.renderer.enabled = true;
+        }else if(fnPlaceNo >= 2 && fnPlaceNo <= 7){
+            if(UnityEngine.Random.Range(0, 100) < fnItemRates[fnPlaceNo]){
+                FC_FloorPlacementItem("item/" + fnItemNames[fnPlaceNo], fnItemNames[fnPlaceNo]);
+            }
+        }else if(fnPlaceNo == 8){
+            FC_FloorPlacementCell(8, out gX, out gY);
+            GoalDoorGridX = gX;
+            GoalDoorGridY = gY;
+            m = 0;
+            { k=0;for(;k < 4;k++){
+                if(FC_FloorPlacementWalkable(gX + fnNextX[k], gY + fnNextY[k])){
+                    m = k * 90;
+                    k = 4;
+                }
+            } }
+            GoalDoorMapChipPos.transform.position = new Vector3(gX * 200 + 100, 0, gY * 200 + 100);
+            GoalDoorMapChipPos.transform.eulerAngles = new Vector3(0, m, 0);
+            GoalDoorMapChipPos.renderer.enabled = true;
+            if(BossFloor == 1){
+                GoalDoor2Pos.transform.position = GoalDoorMapChipPos.transform.position;
+                GoalDoor2Pos.transform.eulerAngles = GoalDoorMapChipPos.transform.eulerAngles;
+                GoalDoor2Pos.renderer.enabled = true;
+                GoalDoor1Pos.transform.position = new Vector3(0, -500, 0);
+            }else{
+                GoalDoor1Pos.transform.position = GoalDoorMapChipPos.transform.position;
+                GoalDoor1Pos.transform.eulerAngles = GoalDoorMapChipPos.transform.eulerAngles;
+                GoalDoor1Pos.renderer.enabled = true;
+                GoalDoor2Pos.transform.position = new Vector3(0, -500, 0);
+            }
+            GoalDoorParticle.Play();
+        }else if(fnPlaceNo == 9 || fnPlaceNo == 10){
+            if(UnityEngine.Random.Range(0, 100) < fnItemRates[fnPlaceNo]){
+                if(fnPlaceNo == 9){
+                    FC_FloorPlacementItem("item/compass", "compass--");
+                }else{
+                    FC_FloorPlacementItem("item/sandglass", "sandglass");
+                }
+            }
+        }else if(fnPlaceNo == 11){
+            TowerCrystalMax = UnityEngine.Random.Range(0, 6);
+            { fnCrystals=0;for(;fnCrystals < TowerCrystalMax;fnCrystals++){
+                FC_FloorPlacementItem("item/crystal", "crystal--" + fnCrystals);
+            } }
+        }else if(fnPlaceNo == 12){
+            { k=1;for(;k <= MonsterFloorMax;k++){
+                FC_FloorPlacementCell(4, out gX, out gY);
+                MonsterPos[k].transform.position = new Vector3(gX * 200 + 100, 0, gY * 200 + 100);
+                MonsterPos[k].transform.eulerAngles = new Vector3(0, UnityEngine.Random.Range(0, 360), 0);
+                MonsterSetAngle[k] = UnityEngine.Random.Range(0, 360);
+                MonsterObj[k].transform.localScale = new Vector3(1, 1, 1) * MonsterSize[k];
+                MonsterShadowCircle[k].renderer.enabled = true;
+                MonsterCollisionOn[k] = 0; MonsEyeSightCollisionOn[k] = 0; MonsBulletLaunch[k] = 0;
+                MonsBulletCoolTime[k] = 0; AttackMonsterNo[k] = 0; MonsterRespornTime[k] = 0;
+                { m=1;for(;m <= 4;m++){
+                    MonsterbulletObj[k, m].collider.enabled = false;
+                    MonsterbulletObj[k, m].renderer.enabled = false;
+                } }
+                FC_MonsterPositionSync(k);
+            } }
+        }else if(fnPlaceNo == 13){
+            m = 0;
+            { gY=1;for(;gY <= 6;gY++){ { gX=1;for(;gX <= 6;gX++){ if(MazeBlockData[gX, gY] != 99){ m++; } } } } }
+            TowerTrapMax = (System.Int32)Mathf.Clamp(m / 4 + UnityEngine.Random.Range(1, 3), 1, 10) - 1;
+            { k=0;for(;k <= TowerTrapMax;k++){
+                System.String fnTrapName = "floortrap" + FC_StringValueZero(k, 2);
+                FC_FloorPlacementCell(2, out gX, out gY);
+                FC_LoadObjectCNXH("trap/floortrap", fnTrapName, gX * 200 + 100, 0, gY * 200 + 100, 0, 0, 0, "hide");
+                FC_NestleObject(fnTrapName, "TowerMap/CreateFloor/FloorTraps");
+                TowerTrapObj[k] = GameObject.Find("TowerMap/CreateFloor/FloorTraps/" + fnTrapName);
+                TowerTrapObj[k].transform.localPosition = new Vector3(TowerTrapObj[k].transform.localPosition.x, 0, TowerTrapObj[k].transform.localPosition.z);
+                TrapGridX[k] = gX;
+                TrapGridY[k] = gY;
+                TrapMoveSpeed[k] = UnityEngine.Random.Range(2, 5);
+                TrapDownYmax[k] = -TrapMoveSpeed[k] * UnityEngine.Random.Range(10, 21);
+                TrapZeroStopCountMax[k] = UnityEngine.Random.Range(20, 61);
+                TrapZeroStopCount[k] = 0;
+                TrapMoveY[k] = 0;
+                TowerTrapMoveFlug[k] = 0;
+            } }
+        }
+    }
+    //床（値1）のマスか
+    public virtual  System.Boolean  FC_FloorPlacementWalkable( System.Int32 gX, System.Int32 gY ){
+        if(gX < 0 || gX > 47 || gY < 0 || gY > 47){
+            return false;
+        }
+        return TowerFloorGridObjData[gX, gY] == 1 && MazeBlockData[6 - gX / 8, gY / 8 + 1] != 99;
+    }
+    //スタートから fnDistance マス以上離れた空いている床を選び、fnPosX/fnPosYに記録する（見つからなければ距離を縮める）
+    public virtual  void  FC_FloorPlacementCell( System.Int32 fnDistance, out System.Int32 gX, out System.Int32 gY ){
+        System.Int32 fnFree = 0;
+        System.Int32 fnTry = 0;
+        System.Int32 p = default(System.Int32);
+        System.Boolean fnUsed;
+        while(fnPosX[fnFree] >= 0){ fnFree++; }
+        while(true){
+            gX = UnityEngine.Random.Range(0, 48);
+            gY = UnityEngine.Random.Range(0, 48);
+            fnTry++;
+            if(fnTry % 300 == 0){ fnDistance /= 2; }
+            if(!FC_FloorPlacementWalkable(gX, gY)){ continue; }
+            fnUsed = false;
+            { p=0;for(;p < fnFree;p++){ if(fnPosX[p] == gX && fnPosY[p] == gY){ fnUsed = true; } } }
+            if(fnUsed || (fnFree > 0 && FC_DistanceCalculation(gX, gY, fnPosX[0], fnPosY[0]) < fnDistance)){ continue; }
+            fnPosX[fnFree] = gX;
+            fnPosY[fnFree] = gY;
+            return;
+        }
+    }
+    //フロアアイテムを作って FloorItems に入れる
+    public virtual  void  FC_FloorPlacementItem( System.String fnPrefab, System.String fnName ){
+        System.Int32 gX;
+        System.Int32 gY;
+        FC_FloorPlacementCell(3, out gX, out gY);
+        FC_LoadObjectCNX(fnPrefab, fnName, gX * 200 + 100, 0, gY * 200 + 100, 0, UnityEngine.Random.Range(0, 360), 0);
+        FC_NestleObject(fnName, "TowerMap/CreateFloor/FloorItems");
+    }
     public virtual  void  FC_TowerFloorMinimapSet(){
         System.Int32 fnBlock = default(System.Int32);
         System.Int32 y = default(System.Int32);

@@ -67,14 +67,14 @@ Text DevelopmentTIME;
  string SystemSophieTalkDate;//お話
  string SystemLoginDate;//login
  int SystemDaysDateInt;//プレイA日数
- int SystemBackDateInt;//back
- int SystemNowDateInt; //now
- int SystemSophieTalkDateInt;//お話
- int SystemLoginDateInt;//login
+ long SystemBackDateInt;//back
+ long SystemNowDateInt; //now
+ long SystemSophieTalkDateInt;//お話
+ long SystemLoginDateInt;//login
  int SystemLoginBonus;
  int SystemPlayTimeBonus;
  int SystemSophieBonus;
- int SystemTimeLag;
+ long SystemTimeLag;
 
  int SystemSophieCondition;//ソフィーのコンディション
 

@@ -462,7 +462,7 @@ using UnityEngine.UI;
     public virtual void FC_OneSecondIntervals()
 	{
 		SystemNowDate=System.DateTime.Now.ToString("yyMMddHHmm");
-		SystemNowDateInt=int.Parse(SystemNowDate);
+		SystemNowDateInt=long.Parse(SystemNowDate);
 		SystemTimeLag=SystemLoginDateInt-SystemBackDateInt;
 		if (SystemTimeLag>=60)
 		{

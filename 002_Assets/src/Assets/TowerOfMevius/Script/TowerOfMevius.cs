@@ -134,7 +134,7 @@ public partial class TowerOfMevius : MonoBehaviour {
         }
         else if(LWC[0]==4)
         {
-          SystemDaysBounusFlug=(int)FC_DataLoad("int","SystemDaysBounusFlug");
+          SystemDaysBounusFlug=(int)FC_DataLoad("int","SystemDaysBonusFlug");
           DevelopmentText.text="Phase 1 - 3 - 4  OK";
         }
         else if(LWC[0]==5)
@@ -181,22 +181,22 @@ public partial class TowerOfMevius : MonoBehaviour {
         }
         else if(LWC[0]==13)
         {
-          SystemBackDateInt=int.Parse(SystemBackDate);
+          SystemBackDateInt=long.Parse(SystemBackDate);
           DevelopmentText.text="Phase (13)["+SystemSophieTalkDate+"]";
         }
         else if(LWC[0]==14)
         {
-          SystemSophieTalkDateInt=int.Parse(SystemSophieTalkDate);
+          SystemSophieTalkDateInt=long.Parse(SystemSophieTalkDate);
           DevelopmentText.text="Phase 1 - 3 - 14  OK";
         }
         else if(LWC[0]==15)
         {
-        SystemLoginDateInt=int.Parse(SystemLoginDate);
+        SystemLoginDateInt=long.Parse(SystemLoginDate);
           DevelopmentText.text="Phase 1 - 3 - 15  OK";
         }
         else if(LWC[0]==16)
         {
-          SystemNowDateInt=int.Parse(SystemNowDate);
+          SystemNowDateInt=long.Parse(SystemNowDate);
           DevelopmentText.text="Phase 1 - 3 - 16  OK";
         }
         else if(LWC[0]==17)
@@ -376,7 +376,7 @@ public partial class TowerOfMevius : MonoBehaviour {
           Jstr=LanguageData[9];
           FC_SetBonusPanel("show",Jstr,Istr);
           SystemBackDate=System.DateTime.Now.ToString("yyMMddHHmm");
-          SystemBackDateInt=int.Parse(SystemBackDate);
+          SystemBackDateInt=long.Parse(SystemBackDate);
           SystemLoginBonus=0;
         }
         else if(LWC[0]==122)
@@ -2019,7 +2019,7 @@ public partial class TowerOfMevius : MonoBehaviour {
           SystemSophieBonus=0;
           textSophieConditionMark.text="";
           SystemSophieTalkDate = System.DateTime.Now.ToString("yyMMddHHmm");
-          SystemSophieTalkDateInt=int.Parse(SystemSophieTalkDate);
+          SystemSophieTalkDateInt=long.Parse(SystemSophieTalkDate);
           FC_SystemData("save");
           FC_ItemListData("save");
         }

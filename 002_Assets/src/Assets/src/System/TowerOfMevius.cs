@@ -435,10 +435,10 @@ string _saveStr;
 		print("SystemPlayTimeBonus:" + SystemPlayTimeBonus);
 		print("SystemSophieBonus:" + SystemSophieBonus);
 	}
-	SystemBackDateInt = int.Parse(SystemBackDate);
-	SystemSophieTalkDateInt = int.Parse(SystemSophieTalkDate);
-	SystemLoginDateInt = int.Parse(SystemLoginDate);
-	SystemNowDateInt = int.Parse(SystemNowDate);
+	SystemBackDateInt = long.Parse(SystemBackDate);
+	SystemSophieTalkDateInt = long.Parse(SystemSophieTalkDate);
+	SystemLoginDateInt = long.Parse(SystemLoginDate);
+	SystemNowDateInt = long.Parse(SystemNowDate);
 	print("SystemBackDateInt:" + SystemBackDateInt);
 	print("SystemSophieTalkDateInt:" + SystemSophieTalkDateInt);
 	print("SystemLoginDateInt:" + SystemLoginDateInt);
