@@ -170,7 +170,7 @@ namespace Player
 					if (a == null || b == null) return "no object " + (a == null ? words[1] : words[2]) + "\n";
 					Collide(a, b);
 					break;
-				case "quit": Engine.QuitRequested = true; break;
+				case "quit": Application.Quit(); break;
 				default: return "unknown command: " + command.Trim() + "\n";
 			}
 			return Report();

@@ -101,7 +101,8 @@ namespace UnityEngine
 	{
 		public static int targetFrameRate { get; set; } = -1;
 		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-		public static void Quit() => Engine.QuitRequested = true;
+		// As Unity does in OnApplicationQuit, the PlayerPrefs are written to the store before the player ends.
+		public static void Quit() { PlayerPrefs.Save(); Engine.QuitRequested = true; }
 		public static void OpenURL(string url) => Engine.Log("open URL " + url);
 	}
 

@@ -298,6 +298,8 @@ public partial class TowerOfMevius : MonoBehaviour {
             }else if(UIbtnClickName=="LanguageJpnClick")
             {
               AppLanguage="jpn";
+              ItemNameListJpn=(Resources.Load("itemname-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
+              MonsterNameListJpn=(Resources.Load("monstername-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
               FC_LoadLanguage(AppLanguage);
               FC_LanguageText();
               Istr=LanguageData[3];
