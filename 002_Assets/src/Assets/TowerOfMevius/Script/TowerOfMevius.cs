@@ -2481,6 +2481,7 @@ public partial class TowerOfMevius : MonoBehaviour {
               ScrMouseDistanceY=FC_DistanceCalculation(0,ScrMouseYonSPos,0,ScrMouseYon[0]);
               ScrMouseDistanceDirection=0;
               FloorScrollerOn=0;
+              FC_FloorScrollPointMove();
             }
 
             if(UIbtnSubNo==8)
