@@ -583,7 +583,8 @@ public partial class TowerOfMevius : MonoBehaviour {
                 }
             }
         }else if(fnPlaceNo == 11){
-            TowerCrystalMax = UnityEngine.Random.Range(0, 6);
+            //クリスタルは HoldFloorItem[11]（ボスフロアの欠片）に数えられるので、ボスフロアには置かない
+            TowerCrystalMax = BossFloor == 1 ? 0 : UnityEngine.Random.Range(0, 6);
             { fnCrystals=0;for(;fnCrystals < TowerCrystalMax;fnCrystals++){
                 FC_FloorPlacementItem("item/crystal", "crystal--" + fnCrystals);
             } }
