@@ -2263,6 +2263,7 @@ public partial class TowerOfMevius : MonoBehaviour {
               ScrSrgMouseDistanceY=FC_DistanceCalculation(0,ScrSrgMouseYonSPos,0,ScrSrgMouseYon[0]);
               ScrSrgMouseDistanceDirection=0;
               StorageScrollerOn=0;
+              FC_StorageScrollPointMove();
             }
 
             if(UIbtnSubNo==11)
