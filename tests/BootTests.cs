@@ -14,13 +14,6 @@ public class BootTests
 		Assert.Empty(play.Host.Errors);
 	}
 
-	static List<string> PhasesUntilTitle(Play play)
-	{
-		var phases = new List<string>();
-		play.Until(() => { phases.Add(play.Text("Canvas/DevelopmentText1")); return play.At(1, 1); });
-		return phases;
-	}
-
 	static void AssertJapaneseTitle(Play play)
 	{
 		Assert.Equal("メビウスの塔", play.Text("Canvas/ScreenBoard/TitleScreen/textTomLogo"));
@@ -39,7 +32,7 @@ public class BootTests
 	public void FirstStartShowsTheTitle()
 	{
 		using var play = new Play();
-		var phases = PhasesUntilTitle(play);
+		var phases = play.Seen("Canvas/DevelopmentText1", () => play.At(1, 1));
 		Assert.Contains("Phase 0 - 5A NowCheck OK", phases);
 		Assert.Contains("Phase 0 - 12(LAST) NowCheck OK", phases);
 		AssertJapaneseTitle(play);
@@ -51,7 +44,7 @@ public class BootTests
 		using var play = new Play();
 		play.Title();
 		play.Restart();
-		var phases = PhasesUntilTitle(play);
+		var phases = play.Seen("Canvas/DevelopmentText1", () => play.At(1, 1));
 		Assert.Contains("Phase 0 - 5B NowCheck OK", phases);
 		AssertJapaneseTitle(play);
 	}

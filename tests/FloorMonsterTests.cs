@@ -15,7 +15,6 @@ public class FloorMonsterTests
 	const string FloorTimeText = "Canvas/TowerMap/TextBox/FloorTime/textFloorTime";
 
 	static string Monster(int m) => "TowerMap/Monsters/Monster" + m.ToString("00");
-	static string Lang(Play play, int n) => play.Get<string[]>("LanguageData")[n];
 	static Vector3 MonsterAt(Play play, int m) => play.Get<GameObject[]>("MonsterPos")[m].transform.position;
 	static Vector3 PlayerAt(Play play) => play.Get<GameObject>("PlayerPos").transform.position;
 	static float Distance(Play play, int m) => Vector3.Distance(MonsterAt(play, m), PlayerAt(play));
@@ -30,14 +29,6 @@ public class FloorMonsterTests
 	{
 		play.Get<GameObject>("PlayerPos").transform.position = at;
 		play.Host.Game.FC_PlayerPositionSync();
-	}
-
-	// Runs frames until the condition holds and returns every text that PATH showed meanwhile.
-	static List<string> Texts(Play play, string path, Func<bool> until, int max = 3000)
-	{
-		var seen = new List<string>();
-		play.Until(() => { string t = play.Text(path); if (seen.LastOrDefault() != t) seen.Add(t); return until(); }, max);
-		return seen;
 	}
 
 	// Test Data clears every floor; the floor select's node 7 is floor 5, whose slot 4 is a mage (magic, normal bullets).
@@ -156,8 +147,8 @@ public class FloorMonsterTests
 		Assert.Equal(otherFull, hpOf[4]);
 		Assert.Equal("Mob", play.Text("Canvas/TowerMap/MonsterHpGauge/textMonster"));
 
-		string line = "☠." + play.Get<string[]>("MonsterName")[5] + Lang(play, 73);
-		Texts(play, Message, () => play.Text(Message) == line, 200);
+		string line = "☠." + play.Get<string[]>("MonsterName")[5] + play.Lang(73);
+		play.Seen(Message, () => play.Text(Message) == line, 200);
 		Assert.Equal(1, play.Get<int>("MonsterTowerKill"));
 		Assert.Equal((int)Mathf.Ceil(1 * 0.4f * play.Get<float[]>("MonsterExp")[5]), play.Get<int>("PlayerExp"));
 
@@ -184,7 +175,7 @@ public class FloorMonsterTests
 		play.Get<int[]>("MonsterHp")[5] = 1;
 		PutPlayer(play, MonsterAt(play, 5) + new Vector3(0, 0, 100));
 
-		Texts(play, Message, () => play.Text(Message) == Lang(play, 72), 100);
+		play.Seen(Message, () => play.Text(Message) == play.Lang(72), 100);
 		Assert.Equal(lv + 1, play.Get<int>("PlayerLv"));
 		Assert.InRange(play.Get<int>("PlayerHpMax") - hpMax, 30, 50);
 		Assert.InRange(play.Get<int>("PlayerAttack") - atk, 1, 2);
@@ -228,12 +219,12 @@ public class FloorMonsterTests
 	{
 		using var play = new Play();
 		play.Floor();
-		string time = Lang(play, 81) + " ";
+		string time = play.Lang(81) + " ";
 		Assert.Equal(time + "60", play.Text(FloorTimeText));
 		play.Until(() => play.Text(FloorTimeText) == time + "59", 60);
 
 		play.Set("FloorTime", 1);
-		Texts(play, Message, () => play.Text(Message) == Lang(play, 66), 100);
+		play.Seen(Message, () => play.Text(Message) == play.Lang(66), 100);
 		Assert.Equal(time + "0", play.Text(FloorTimeText));
 		Assert.Equal((Color)new Color32(188, 175, 0, 255), play.Get<Image>("FloorTimePanel").color);
 
@@ -257,10 +248,10 @@ public class FloorMonsterTests
 	// After the floor ends in a fall, Noah collapses with his lines, up to the exit panel.
 	static void Collapses(Play play)
 	{
-		var lines = Texts(play, Message, () => play.Loading == 2 && play.Lwc == 0, 400);
+		var lines = play.Seen(Message, () => play.Loading == 2 && play.Lwc == 0, 400);
 		Assert.Equal(6, play.Get<int>("PlayerPlayngAnimation"));
-		foreach (int n in new[] { 12, 13, 14 }) Assert.Contains(Lang(play, n), lines);
-		Assert.Equal("♖." + Lang(play, 15), play.Text(ReturnButton));
+		foreach (int n in new[] { 12, 13, 14 }) Assert.Contains(play.Lang(n), lines);
+		Assert.Equal("♖." + play.Lang(15), play.Text(ReturnButton));
 	}
 
 	// The exit panel's leave button takes him to the shop, where Sophie says her lines for it; his HP is full again and saved.
@@ -268,8 +259,8 @@ public class FloorMonsterTests
 	{
 		play.Run("button 82");
 		const string sophieSays = "Canvas/SophieShop/TextBox/textMessage";
-		var sophie = Texts(play, sophieSays, () => play.At(3, 1) && play.Text(sophieSays) == Lang(play, 26), 600);
-		foreach (int n in new[] { 24, 25, 26 }) Assert.Contains(Lang(play, n), sophie);
+		var sophie = play.Seen(sophieSays, () => play.At(3, 1) && play.Text(sophieSays) == play.Lang(26), 600);
+		foreach (int n in new[] { 24, 25, 26 }) Assert.Contains(play.Lang(n), sophie);
 		Assert.Equal(play.Get<int>("PlayerHpMax"), play.Get<int>("PlayerHp"));
 		Assert.Equal(play.Get<int>("PlayerHpMax"), PlayerPrefs.GetInt("PlayerHp"));
 		Assert.Equal(0, play.Get<int>("FloorEndFlag"));

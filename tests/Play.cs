@@ -1,5 +1,6 @@
 // Drives the game through the host as a user does, and reads its state back for the tests.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Player;
@@ -44,6 +45,16 @@ public sealed class Play : IDisposable
 	public void Shop() { Title(); Run("button 1"); Until(() => At(3, 1)); }
 	public void FloorSelect() { Shop(); Run("button 5"); Until(() => At(4, 1)); }
 	public void Floor() { FloorSelect(); Run("button 12"); Until(() => At(2, 1)); }
+
+	public string Lang(int no) => Get<string[]>("LanguageData")[no];
+
+	// Runs frames until the condition holds and returns each text that PATH showed meanwhile.
+	public List<string> Seen(string path, Func<bool> until, int max = 3000)
+	{
+		var seen = new List<string>();
+		Until(() => { string t = Text(path); if (seen.Count == 0 || seen[^1] != t) seen.Add(t); return until(); }, max);
+		return seen;
+	}
 
 	public int Item(int no) => int.Parse(Get<string[]>("ItemListData")[no].Split(',')[7]);
 	public string Stored(string key) => PlayerPrefs.GetString(key);

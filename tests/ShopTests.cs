@@ -29,16 +29,6 @@ public class ShopTests
 
 	static void Talk(Play play) { play.Run("button 8"); play.Until(() => play.At(3, 9)); }
 
-	static string L(Play play, int no) => play.Get<string[]>("LanguageData")[no];
-
-	// Every text that PATH showed while the game ran on until the condition held.
-	static List<string> Seen(Play play, Func<bool> until, string path = Message)
-	{
-		var seen = new List<string>();
-		play.Until(() => { seen.Add(play.Text(path)); return until(); });
-		return seen;
-	}
-
 	// The value that the store's file holds for key.
 	static string Saved(Play play, string key) =>
 		File.ReadLines(play.Prefs).Select(l => l.Split('\t')).Single(f => f[0] == key)[2];
@@ -64,11 +54,11 @@ public class ShopTests
 		string before = Now();
 		UnityEngine.Random.InitState(2);	// her dice: 78 (over 20: pocket money, that many Qt)
 		play.Run("button 23");
-		var seen = Seen(play, () => play.At(3, 9));
+		var seen = play.Seen(Message, () => play.At(3, 9));
 		string after = Now();
 		string condition = play.Get<string>("SophieConditionTalk");
-		Assert.StartsWith(L(play, 81 + play.Get<int>("SystemSophieCondition")), condition);
-		foreach (var line in new[] { L(play, 47), L(play, 48), L(play, 44) + " 78 Qt.", condition }) Assert.Contains(line, seen);
+		Assert.StartsWith(play.Lang(81 + play.Get<int>("SystemSophieCondition")), condition);
+		foreach (var line in new[] { play.Lang(47), play.Lang(48), play.Lang(44) + " 78 Qt.", condition }) Assert.Contains(line, seen);
 		Assert.Equal("428 Qt", play.Text(Qutie));
 		Assert.Equal("428", Saved(play, "PlayerQt"));
 		Assert.InRange(long.Parse(Saved(play, "SystemSophieTalkDate")), long.Parse(before), long.Parse(after));
@@ -76,9 +66,9 @@ public class ShopTests
 		Assert.Equal("", play.Text(Mark));
 
 		play.Run("button 23");
-		seen = Seen(play, () => play.At(3, 9));
+		seen = play.Seen(Message, () => play.At(3, 9));
 		Assert.Contains(condition, seen);
-		Assert.DoesNotContain(L(play, 47), seen);
+		Assert.DoesNotContain(play.Lang(47), seen);
 		Assert.Equal(428, play.Get<int>("PlayerQt"));
 		Assert.Empty(play.Host.Errors);
 	}
@@ -90,10 +80,10 @@ public class ShopTests
 		Talk(play);
 		UnityEngine.Random.InitState(14);	// her dice: 5 (20 or less: a key), then a copper one
 		play.Run("button 23");
-		var seen = Seen(play, () => play.At(3, 9));
-		Assert.Contains(L(play, 45), seen);
-		Assert.Contains(L(play, 46), seen);
-		Assert.Contains(seen, l => l.StartsWith(L(play, 32) + " ") && l.EndsWith(".Copper Key!!"));
+		var seen = play.Seen(Message, () => play.At(3, 9));
+		Assert.Contains(play.Lang(45), seen);
+		Assert.Contains(play.Lang(46), seen);
+		Assert.Contains(seen, l => l.StartsWith(play.Lang(32) + " ") && l.EndsWith(".Copper Key!!"));
 		Assert.Equal(1, play.Item(1));
 		Assert.Equal(1, SavedItem(play, 1));
 		Assert.Equal(350, play.Get<int>("PlayerQt"));
@@ -107,7 +97,7 @@ public class ShopTests
 		play.Set("PlayerQt", 2000);	// enough for one potion and ten more
 		Talk(play);
 		play.Run("button 27");
-		Assert.Contains(L(play, 34), Seen(play, () => play.At(3, 10) && play.Text(Message) == L(play, 34)));
+		Assert.Contains(play.Lang(34), play.Seen(Message, () => play.At(3, 10) && play.Text(Message) == play.Lang(34)));
 		var sale = play.Get<string[]>("SophieSaleItemList");
 		for (int slot = 1; slot <= 7; slot++)
 		{
@@ -134,9 +124,9 @@ public class ShopTests
 		play.Run("button 71");
 		play.Until(() => play.At(3, 12));
 		play.Run("button 78");
-		var seen = Seen(play, () => play.At(3, 10));
-		Assert.Contains(L(play, 35), seen);
-		Assert.Contains(L(play, 36) + " ♥.S-Potion x1p", seen);
+		var seen = play.Seen(Message, () => play.At(3, 10));
+		Assert.Contains(play.Lang(35), seen);
+		Assert.Contains(play.Lang(36) + " ♥.S-Potion x1p", seen);
 		Assert.Equal("1,850 Qt", play.Text(Qutie));
 		Assert.Equal(4, play.Item(56));
 		Assert.Equal("1850", Saved(play, "PlayerQt"));
@@ -145,7 +135,7 @@ public class ShopTests
 		play.Run("button 83");
 		play.Until(() => play.At(3, 12));
 		play.Run("button 78");
-		Assert.Contains(L(play, 36) + " ♥.S-Potion x10p", Seen(play, () => play.At(3, 10)));
+		Assert.Contains(play.Lang(36) + " ♥.S-Potion x10p", play.Seen(Message, () => play.At(3, 10)));
 		Assert.Equal("350 Qt", play.Text(Qutie));
 		Assert.Equal("350", Saved(play, "PlayerQt"));
 		Assert.Equal(14, SavedItem(play, 56));
@@ -167,7 +157,7 @@ public class ShopTests
 		using var play = Shop();
 		Talk(play);
 		play.Run("button 24");
-		Assert.Contains(L(play, 38), Seen(play, () => play.At(3, 9)));
+		Assert.Contains(play.Lang(38), play.Seen(Message, () => play.At(3, 9)));
 
 		// Sophie sold nine kinds of goods while Noah was in the tower (a floor clear fills this list).
 		var sold = play.Get<string[]>("SophieSoldGoodsList");
@@ -179,22 +169,22 @@ public class ShopTests
 			total += int.Parse(play.Host.Game.ADItemListData(62 + i, 4)) * quantity;
 		}
 		play.Run("button 24");
-		Assert.Contains(L(play, 41), Seen(play, () => play.At(3, 11) && play.Text(Message) == L(play, 41)));
-		Assert.Equal(L(play, 39) + " 7 / 9", play.Text(BuyList + "MenuCloseBuyList/textCloseBuyListBtn"));
+		Assert.Contains(play.Lang(41), play.Seen(Message, () => play.At(3, 11) && play.Text(Message) == play.Lang(41)));
+		Assert.Equal(play.Lang(39) + " 7 / 9", play.Text(BuyList + "MenuCloseBuyList/textCloseBuyListBtn"));
 		Assert.EndsWith("." + play.Host.Game.ADItemListData(64, 1), play.Text(BuyList + "menuBuyNode2/textItemName"));
 		Assert.Equal("x 3", play.Text(BuyList + "menuBuyNode2/textItemQutie"));
 		Assert.EndsWith("." + play.Host.Game.ADItemListData(69, 1), play.Text(BuyList + "menuBuyNode7/textItemName"));
 
 		play.Run("button 70");
-		Assert.Equal(L(play, 40) + " " + total + " Qt", play.Text(BuyList + "MenuCloseBuyList/textCloseBuyListBtn"));
+		Assert.Equal(play.Lang(40) + " " + total + " Qt", play.Text(BuyList + "MenuCloseBuyList/textCloseBuyListBtn"));
 		Assert.EndsWith("." + play.Host.Game.ADItemListData(71, 1), play.Text(BuyList + "menuBuyNode2/textItemName"));
 		Assert.Equal("", play.Text(BuyList + "menuBuyNode3/textItemName"));
 		Assert.Equal(350, play.Get<int>("PlayerQt"));
 
 		play.Run("button 70");
-		var seen = Seen(play, () => play.At(3, 9));
-		Assert.Contains(L(play, 43), seen);
-		Assert.Contains(L(play, 44) + " " + total + " Qt.", seen);
+		var seen = play.Seen(Message, () => play.At(3, 9));
+		Assert.Contains(play.Lang(43), seen);
+		Assert.Contains(play.Lang(44) + " " + total + " Qt.", seen);
 		Assert.Equal(play.Host.Game.FC_StringValueComma(350 + total) + " Qt", play.Text(Qutie));
 		Assert.Equal("" + (350 + total), Saved(play, "PlayerQt"));
 		Assert.All(sold.Skip(1), s => Assert.Equal("000000", s));
@@ -233,7 +223,7 @@ public class ShopTests
 		play.Run("button 80");
 		play.Until(() => play.At(3, 9));
 		Assert.Equal("", play.Text(Status + "textPlayerLv"));
-		Assert.Equal(L(play, 101), play.Text("Canvas/SophieShop/SophieTalkMenu/MenuCondition/textConditionBtn"));
+		Assert.Equal(play.Lang(101), play.Text("Canvas/SophieShop/SophieTalkMenu/MenuCondition/textConditionBtn"));
 
 		play.Run("button 26");
 		play.Until(() => play.At(3, 1));
@@ -248,24 +238,24 @@ public class ShopTests
 		using var play = Shop();
 		for (int no = 1; no <= 6; no++) Give(play, no, 1);
 		play.Run("button 9");
-		Assert.Contains(L(play, 29) + "♪", Seen(play, () => play.At(3, 3) && play.Text(Message) == L(play, 29) + "♪"));
+		Assert.Contains(play.Lang(29) + "♪", play.Seen(Message, () => play.At(3, 3) && play.Text(Message) == play.Lang(29) + "♪"));
 		foreach (var (button, key, chest, path) in new[] { (58, 1, 4, "btnCopperChest/textCopperButton"),
 			(59, 2, 5, "btnSilverChest/textSilverButton"), (68, 3, 6, "btnGoldenChest/textGoldenButton") })
 		{
 			Assert.Equal(play.Host.Game.ADItemListData(chest, 1), play.Text(Chests + path));
 			var before = Enumerable.Range(7, 94).Select(play.Item).ToArray();
 			play.Run("button " + button);
-			var seen = Seen(play, () => play.At(3, 3) && play.Text(Message).EndsWith("!!"));
+			var seen = play.Seen(Message, () => play.At(3, 3) && play.Text(Message).EndsWith("!!"));
 			int got = Enumerable.Range(7, 94).Single(no => play.Item(no) != before[no - 7]);
 			Assert.Equal(before[got - 7] + 1, play.Item(got));
 			Assert.InRange(int.Parse(play.Host.Game.ADItemListData(got, 6)), 1, 6);
-			Assert.Contains(L(play, 30), seen);
-			Assert.Contains(L(play, 31), seen);
-			Assert.Contains(L(play, 32) + " " + play.Host.Game.FC_GetItemTypeCode(play.Host.Game.ADItemListData(got, 2), got)
+			Assert.Contains(play.Lang(30), seen);
+			Assert.Contains(play.Lang(31), seen);
+			Assert.Contains(play.Lang(32) + " " + play.Host.Game.FC_GetItemTypeCode(play.Host.Game.ADItemListData(got, 2), got)
 				+ "." + play.Host.Game.ADItemListData(got, 1) + "!!", seen);
 			Assert.Equal((0, 0), (play.Item(key), play.Item(chest)));
 			Assert.Equal((0, 0, play.Item(got)), (SavedItem(play, key), SavedItem(play, chest), SavedItem(play, got)));
-			Assert.Equal("☥♔." + L(play, 65), play.Text(Chests + path));
+			Assert.Equal("☥♔." + play.Lang(65), play.Text(Chests + path));
 		}
 		play.Run("button 69");
 		play.Until(() => play.At(3, 1));
@@ -280,11 +270,11 @@ public class ShopTests
 		play.Set("PlayerHpMax", 900);	// wounded, with more HP to win back than the store holds
 		play.Set("PlayerHp", 100);
 		play.Run("button 6");
-		string morning = L(play, 51) + "(*'-')/";
+		string morning = play.Lang(51) + "(*'-')/";
 		var panel = new List<string>();
-		var seen = Seen(play, () => { panel.Add(play.Text("Canvas/ScreenBoard/LoadPanel/textLoadingNow")); return play.At(3, 1) && play.Text(Message) == morning; });
-		Assert.Contains(L(play, 49), seen);
-		Assert.Contains(L(play, 50), panel);
+		var seen = play.Seen(Message, () => { panel.Add(play.Text("Canvas/ScreenBoard/LoadPanel/textLoadingNow")); return play.At(3, 1) && play.Text(Message) == morning; });
+		Assert.Contains(play.Lang(49), seen);
+		Assert.Contains(play.Lang(50), panel);
 		Assert.Equal(900, play.Get<int>("PlayerHp"));
 		Assert.Equal("900", Saved(play, "PlayerHp"));
 		Assert.Equal(1f, Player.Host.Existing("Canvas/SophieShop/SophieShopHpPanel/HpGauge").transform.localScale.x);
@@ -298,11 +288,11 @@ public class ShopTests
 		play.Set("PlayerLv", 4);
 		play.Set("CompanionAccompanying", 0);	// as when Noah last went to the tower alone
 		play.Run("button 99");
-		var seen = Seen(play, () => play.At(3, 14));
-		Assert.Contains(L(play, 130), seen);
-		Assert.Contains(L(play, 131), Seen(play, () => play.Text(Message) == L(play, 131)));
-		Assert.Equal(L(play, 133), play.Text(Companion + "textCompanionMenu"));
-		Assert.Equal(L(play, 132) + " 28 Qt", play.Text(Companion + "textCost"));
+		var seen = play.Seen(Message, () => play.At(3, 14));
+		Assert.Contains(play.Lang(130), seen);
+		Assert.Contains(play.Lang(131), play.Seen(Message, () => play.Text(Message) == play.Lang(131)));
+		Assert.Equal(play.Lang(133), play.Text(Companion + "textCompanionMenu"));
+		Assert.Equal(play.Lang(132) + " 28 Qt", play.Text(Companion + "textCost"));
 		play.Run("button 102");
 		play.Until(() => play.At(3, 1));
 		Assert.Equal("", play.Text(Companion + "textCost"));
@@ -312,7 +302,7 @@ public class ShopTests
 		play.Run("button 101");
 		Assert.Equal("322 Qt", play.Text(Qutie));
 		Assert.Equal(1, play.Get<int>("CompanionAccompanying"));
-		Assert.Contains(L(play, 27), Seen(play, () => play.At(4, 1)));
+		Assert.Contains(play.Lang(27), play.Seen(Message, () => play.At(4, 1)));
 		Assert.Equal("322", Saved(play, "PlayerQt"));
 		Assert.Empty(play.Host.Errors);
 	}
@@ -323,10 +313,10 @@ public class ShopTests
 		using var play = Shop();
 		play.Set("PlayerExp", 3);	// not saved yet
 		play.Run("button 10");
-		Assert.Contains(L(play, 28), Seen(play, () => play.At(1, 1)));
+		Assert.Contains(play.Lang(28), play.Seen(Message, () => play.At(1, 1)));
 		Assert.Equal("3", Saved(play, "PlayerExp"));
-		Assert.Equal(L(play, 4), play.Text("Canvas/ScreenBoard/TitleScreen/textTomLogo"));
-		Assert.Equal(L(play, 5), play.Text("Canvas/ScreenBoard/TitleScreen/StartButton/textButton"));
+		Assert.Equal(play.Lang(4), play.Text("Canvas/ScreenBoard/TitleScreen/textTomLogo"));
+		Assert.Equal(play.Lang(5), play.Text("Canvas/ScreenBoard/TitleScreen/StartButton/textButton"));
 		Assert.Equal("", play.Text("Canvas/SophieShop/SceneTitle/textSceneTitle"));
 		Assert.Empty(play.Host.Errors);
 	}
@@ -337,9 +327,9 @@ public class ShopTests
 		using var play = Shop();
 		play.Set("PlayerExp", 3);	// not saved yet
 		play.Run("button 5");
-		Assert.Contains(L(play, 27), Seen(play, () => play.At(4, 1)));
+		Assert.Contains(play.Lang(27), play.Seen(Message, () => play.At(4, 1)));
 		Assert.Equal("3", Saved(play, "PlayerExp"));
-		Assert.Equal(L(play, 87) + "\n" + L(play, 88), play.Text("Canvas/FloorSelect/SelectFloorMessage/textFloorSelectMess"));
+		Assert.Equal(play.Lang(87) + "\n" + play.Lang(88), play.Text("Canvas/FloorSelect/SelectFloorMessage/textFloorSelectMess"));
 		Assert.Equal("", play.Text("Canvas/SophieShop/SceneTitle/textSceneTitle"));
 		Assert.Equal(0, play.Get<int>("CompanionAccompanying"));
 		Assert.Empty(play.Host.Errors);
@@ -353,12 +343,15 @@ public class ShopTests
 		play.Run("button 98");
 		string before = Now();
 		play.Run("button 1");
-		var titles = new List<string>();
-		var items = Seen(play, () => { titles.Add(play.Text("Canvas/ScreenBoard/BonusPanel/BackTitleImage/textBonusTitle")); return play.At(3, 1); },
-			"Canvas/ScreenBoard/BonusPanel/BackPanelImage/textBonusItem");
+		string item = null;
+		play.Until(() =>
+		{
+			if (play.Text("Canvas/ScreenBoard/BonusPanel/BackTitleImage/textBonusTitle") == play.Lang(9))
+				item = play.Text("Canvas/ScreenBoard/BonusPanel/BackPanelImage/textBonusItem");
+			return play.At(3, 1);
+		});
 		string after = Now();
 		// The login bonus: an item with the "welcome back" panel, and the time of it saved.
-		string item = items[titles.IndexOf(L(play, 9))];
 		int no = Enumerable.Range(7, 94).Single(n => item == play.Host.Game.FC_GetItemTypeCode(play.Host.Game.ADItemListData(n, 2), n) + "." + play.Host.Game.ADItemListData(n, 1));
 		Assert.True(SavedItem(play, no) >= 1);
 		Assert.Equal("0", Saved(play, "SystemLoginBonus"));
@@ -386,7 +379,7 @@ public class ShopTests
 		play.Run("button 83");
 		play.Until(() => play.At(3, 12));
 		play.Run("button 78");
-		Assert.Contains(L(play, 37), Seen(play, () => play.At(3, 10)));
+		Assert.Contains(play.Lang(37), play.Seen(Message, () => play.At(3, 10)));
 		Assert.Equal((350, 3), (play.Get<int>("PlayerQt"), play.Item(56)));
 		play.Run("button 70");
 		play.Until(() => play.At(3, 9));
@@ -397,7 +390,7 @@ public class ShopTests
 		play.Run("button 99");
 		play.Until(() => play.At(3, 14));
 		play.Run("button 101");
-		Assert.Contains(L(play, 37), Seen(play, () => play.Text(Message) == L(play, 37)));
+		Assert.Contains(play.Lang(37), play.Seen(Message, () => play.Text(Message) == play.Lang(37)));
 		play.Run("frames 100");
 		Assert.True(play.At(3, 14));
 		Assert.Equal(6, play.Get<int>("PlayerQt"));
@@ -407,10 +400,10 @@ public class ShopTests
 		Give(play, 4, 1);
 		play.Run("button 9");
 		play.Until(() => play.At(3, 3));
-		Assert.Equal("☥♔." + L(play, 65), play.Text(Chests + "btnCopperChest/textCopperButton"));
+		Assert.Equal("☥♔." + play.Lang(65), play.Text(Chests + "btnCopperChest/textCopperButton"));
 		play.Run("button 58");
 		int frames = 0;
-		Assert.DoesNotContain(L(play, 30), Seen(play, () => ++frames > 100));
+		Assert.DoesNotContain(play.Lang(30), play.Seen(Message, () => ++frames > 100));
 		Assert.True(play.At(3, 3));
 		Assert.Equal(1, play.Item(4));
 		Assert.Empty(play.Host.Errors);

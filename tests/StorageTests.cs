@@ -23,7 +23,6 @@ public class StorageTests
 		return play;
 	}
 
-	static string Line(Play play, int no) => play.Get<string[]>("LanguageData")[no];
 	static float ListY(Play play) => play.Get<GameObject>("StorageScr").transform.localPosition.y;
 
 	// Presses and releases a node of the list (nodes 0..9: buttons 30..39 / 40..49; node 10: 28 / 29).
@@ -75,7 +74,7 @@ public class StorageTests
 		Assert.Equal("♥", play.Text(Selected("textItemType")));
 		Assert.Equal("Sポーション", play.Text(Selected("textItemName")));
 		Assert.Equal("★", play.Text(Selected("textItemRank")));
-		Assert.Equal(Line(play, 119), play.Text(Selected("textItemInfo")));
+		Assert.Equal(play.Lang(119), play.Text(Selected("textItemInfo")));
 		Assert.Equal("heal300", play.Text(Selected("textItemParam")));
 		Assert.Equal("☤ 練習用の剣", play.Text(Selected("textItemWepR")));
 		Assert.Equal("☬ 鍋のふた", play.Text(Selected("textItemWepL")));
@@ -97,7 +96,7 @@ public class StorageTests
 		Tap(play, 10);
 		Assert.Equal("革の盾", play.Text(Selected("textItemName")));
 		Assert.Equal("df+1", play.Text(Selected("textItemParam")));
-		Assert.Equal(Line(play, 116), play.Text(Selected("textItemInfo")));
+		Assert.Equal(play.Lang(116), play.Text(Selected("textItemInfo")));
 
 		// the selection keeps its place on the screen: scrolling back up selects the item above
 		Arrow(play, down: false, frames: 2);
@@ -130,11 +129,11 @@ public class StorageTests
 	{
 		using var play = Storage(testData: true);
 		Tap(play, 9);
-		Press(play, 18, "☤.木の剣 " + Line(play, 52));
+		Press(play, 18, "☤.木の剣 " + play.Lang(52));
 		Tap(play, 10);
-		Press(play, 18, "☬.革の盾 " + Line(play, 52));
+		Press(play, 18, "☬.革の盾 " + play.Lang(52));
 		Arrow(play, down: true, frames: 1);   // the selection moves on to the next item, the boots
-		Press(play, 18, "♘.サンダル " + Line(play, 52));
+		Press(play, 18, "♘.サンダル " + play.Lang(52));
 
 		Assert.Equal("☤ 木の剣", play.Text(Selected("textItemWepR")));
 		Assert.Equal("☬ 革の盾", play.Text(Selected("textItemWepL")));
@@ -156,7 +155,7 @@ public class StorageTests
 		Tap(play, 10);
 		Arrow(play, down: true, frames: 3);   // two items on from the shield: the herb, hp+100
 		int herbs = play.Item(10);
-		Press(play, 19, Line(play, 57) + " [100p] " + Line(play, 58));
+		Press(play, 19, play.Lang(57) + " [100p] " + play.Lang(58));
 		Assert.Equal(600, play.Get<int>("PlayerHp"));
 		Assert.Equal(herbs - 1, play.Item(10));
 		Assert.Empty(play.Host.Errors);
@@ -193,14 +192,14 @@ public class StorageTests
 		int potions = play.Item(56);
 		Tap(play, 3 + owned.IndexOf(56));
 		Assert.Equal("Sポーション", play.Text(Selected("textItemName")));
-		Press(play, 18, Line(play, 53));
+		Press(play, 18, play.Lang(53));
 		Assert.Equal(60, play.Get<int>("EqWeponNoR"));
 		Assert.Equal("☤ 練習用の剣", play.Text(Selected("textItemWepR")));
-		Press(play, 19, Line(play, 63));
+		Press(play, 19, play.Lang(63));
 		Assert.Equal(potions, play.Item(56));
 		Tap(play, 3 + owned.IndexOf(60));
 		Assert.Equal("練習用の剣", play.Text(Selected("textItemName")));
-		Press(play, 19, Line(play, 64));
+		Press(play, 19, play.Lang(64));
 		Assert.Equal(1, play.Item(60));
 		Assert.Empty(play.Host.Errors);
 	}
