@@ -36,10 +36,7 @@ public class FloorMonsterTests
 	{
 		play.Title();
 		play.Run("button 87");
-		play.Run("button 1");
-		play.Until(() => play.At(3, 1));
-		play.Run("button 5");
-		play.Until(() => play.At(4, 1));
+		play.FloorSelect();
 		play.Run("button 57");
 		play.Run("button 67");
 		play.Run("button 12");

@@ -206,10 +206,7 @@ public class FloorPlayTests
 		using var play = new Play();
 		play.Title();
 		play.Run("button 87");
-		play.Run("button 1");
-		play.Until(() => play.At(3, 1));
-		play.Run("button 5");
-		play.Until(() => play.At(4, 1));
+		play.FloorSelect();
 		play.Run("button 89");
 		play.Until(() => play.Get<float>("ScrSelectFloorNo") == 10, 60);
 		play.Run("button 91");

@@ -22,8 +22,7 @@ public class ShopTests
 		var play = new Play();
 		play.Title();
 		play.Run("button 98");
-		play.Run("button 1");
-		play.Until(() => play.At(3, 1));
+		play.Shop();
 		return play;
 	}
 

@@ -142,8 +142,7 @@ public class TitleTests
 		AssertJapaneseTitle(play);
 		Assert.Equal("倉庫", play.Text("Canvas/SophieShop/StorageButton/textButton"));
 		Assert.Equal("ブルースライム", play.Host.Game.ADMonsterListData(1, 0));
-		play.Run("button 1");
-		play.Until(() => play.At(3, 1));
+		play.Shop();
 		play.Run("button 7");
 		play.Run("frames 30");
 		var names = Resource("itemname-jpn");
