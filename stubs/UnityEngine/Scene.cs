@@ -22,7 +22,6 @@ namespace UnityEngine
 			return go;
 		}
 
-		public static void Destroy(Object obj) => Destroy(obj, 0f);
 		public static void Destroy(Object obj, float t) => Engine.destroyQueue.Add(obj);
 	}
 
@@ -266,12 +265,10 @@ namespace UnityEngine
 	{
 		public float speed { get; set; } = 3.5f;
 		public Vector3 destination { get; private set; }
-		internal bool moving;
 
 		public bool SetDestination(Vector3 target)
 		{
 			destination = target;
-			moving = true;
 			Engine.agents.Add(this);
 			return true;
 		}
