@@ -60,6 +60,15 @@ public class FloorSelectTests
 		Assert.Equal("フロア 3", play.Text(Node(5) + "/textButton"));
 		Choose(play, 5);
 		Assert.Equal("フロア 3", play.Text(Select));
+
+		// on to floor 10: each node shows the floor at its height, 60 px a floor, floor 10 at the list's zero
+		play.Run("button 89");
+		play.Run("frames 16");
+		play.Run("button 91");
+		Assert.Equal(-540f, ListY(play));
+		Assert.Equal("フロア 11", play.Text(Select));   // the chosen floor keeps its place, one above the zero
+		for (int n = 0; n <= 7; n++)
+			Assert.Equal("フロア " + (10 + (Player.Host.Existing(Node(n)).transform.localPosition.y + ListY(play)) / 60), play.Text(Node(n) + "/textButton"));
 		Assert.True(play.At(4, 1));
 		Assert.Empty(play.Host.Errors);
 	}

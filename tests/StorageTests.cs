@@ -11,11 +11,12 @@ public class StorageTests
 	static string Selected(string text) => List + "StorageSelectImage/" + text;
 
 	// A later start on a saved game (a new game's four items, or the Test Data title button's many), in the storage.
-	static Play Storage(bool testData)
+	static Play Storage(bool testData, bool english = false)
 	{
 		var play = new Play();
 		play.Title();
 		if (testData) play.Run("button 87");
+		if (english) { play.Run("button 98"); play.Run("quit"); }
 		play.Restart();
 		play.Shop();
 		play.Run("button 7");
@@ -24,6 +25,26 @@ public class StorageTests
 	}
 
 	static float ListY(Play play) => play.Get<GameObject>("StorageScr").transform.localPosition.y;
+
+	// The nodes in the list's view, top to bottom: those less than 200 px from its zero (the scripts move a node on
+	// past that).
+	static int[] InView(Play play)
+	{
+		var nodes = play.Get<GameObject[]>("StorageNode");
+		float Y(int n) => nodes[n].transform.localPosition.y + ListY(play);
+		return Enumerable.Range(0, 11).Where(n => System.Math.Abs(Y(n)) < 200).OrderByDescending(Y).ToArray();
+	}
+
+	// With the list at a stop, its view shows the nine items around the one at its zero in order, the selected item
+	// among them, and the panel names the selected item.
+	static void AssertView(Play play, int selected)
+	{
+		string Name(int item) => item < 1 ? "" : play.Host.Game.ADItemListData(item, 1);
+		int zero = (int)ListY(play) / 40 + 1;
+		Assert.Equal(Enumerable.Range(zero - 4, 9).Select(Name), InView(play).Select(n => play.Text(Node(n, "textItemName"))));
+		Assert.InRange(selected, zero - 4, zero + 4);
+		Assert.Equal(Name(selected), play.Text(Selected("textItemName")));
+	}
 
 	// Presses and releases a node of the list (nodes 0..9: buttons 30..39 / 40..49; node 10: 28 / 29).
 	static void Tap(Play play, int node)
@@ -56,8 +77,9 @@ public class StorageTests
 		// a new game's four items and what the first day's bonuses gave, in item order from node 3 on, the rest blank
 		var owned = Enumerable.Range(1, 100).Where(n => play.Item(n) > 0).ToList();
 		Assert.Equal(owned.Count, play.Get<int>("MaxStorage"));
-		for (int node = 0; node <= 10; node++)
-			Assert.Equal(node >= 3 && node < 3 + owned.Count, play.Text(Node(node, "textItemName")) != "");
+		var view = InView(play);
+		for (int i = 0; i < view.Length; i++)
+			Assert.Equal(i >= 4 && i < 4 + owned.Count, play.Text(Node(view[i], "textItemName")) != "");
 		var items = new[] {
 			(56, new[] { "♥", "Sポーション", "heal300", "50 Qt" }),
 			(60, new[] { "☤", "練習用の剣", "0", "10 Qt" }),
@@ -65,12 +87,12 @@ public class StorageTests
 			(62, new[] { "♘", "古い靴", "0.0", "10 Qt" }) };
 		foreach (var (item, texts) in items)
 		{
-			int node = 3 + owned.IndexOf(item);
+			int node = view[4 + owned.IndexOf(item)];
 			Assert.Equal(texts.Append("x" + play.Item(item)),
 				new[] { "textItemType", "textItemName", "textItemStatus", "textItemQutie", "textItemPieces" }.Select(t => play.Text(Node(node, t))));
 		}
 
-		Tap(play, 3 + owned.IndexOf(56));
+		Tap(play, view[4 + owned.IndexOf(56)]);
 		Assert.Equal("♥", play.Text(Selected("textItemType")));
 		Assert.Equal("Sポーション", play.Text(Selected("textItemName")));
 		Assert.Equal("★", play.Text(Selected("textItemRank")));
@@ -82,44 +104,43 @@ public class StorageTests
 		Assert.Empty(play.Host.Errors);
 	}
 
+	// The list of the Test Data's hundred items, in English, scrolled by the arrows past its first eleven and by a drag.
 	[Fact]
-	public void ArrowsScrollTheListAndATappedNodeIsSelected()
+	public void ArrowsAndDragsScrollTheListAndATappedNodeIsSelected()
 	{
-		using var play = Storage(testData: true);
+		using var play = Storage(testData: true, english: true);
 		Arrow(play, down: true, frames: 2);
 		Assert.Equal(40, ListY(play));
-		Assert.Equal("銀の鍵", play.Text(Selected("textItemName")));
+		AssertView(play, 2);
 
-		Tap(play, 6);
-		Assert.Equal("銅の宝箱", play.Text(Selected("textItemName")));
+		Tap(play, InView(play)[6]);   // two below the list's zero: the copper chest
+		AssertView(play, 4);
 		Assert.Equal("chest", play.Text(Selected("textItemParam")));
-		Tap(play, 10);
-		Assert.Equal("革の盾", play.Text(Selected("textItemName")));
-		Assert.Equal("df+1", play.Text(Selected("textItemParam")));
-		Assert.Equal(play.Lang(116), play.Text(Selected("textItemInfo")));
 
-		// the selection keeps its place on the screen: scrolling back up selects the item above
+		// the selection keeps its place on the screen, two below the zero, as the list scrolls
+		Arrow(play, down: true, frames: 22);
+		Assert.Equal(480, ListY(play));
+		AssertView(play, 15);
+		Arrow(play, down: true, frames: 50);
+		AssertView(play, 40);
 		Arrow(play, down: false, frames: 2);
-		Assert.Equal(0, ListY(play));
-		Assert.Equal("木の剣", play.Text(Selected("textItemName")));
-		Assert.True(play.At(3, 5));
-		Assert.Empty(play.Host.Errors);
-	}
+		AssertView(play, 39);
 
-	[Fact]
-	public void DraggingAHeldNodeMovesTheListAndTheSelection()
-	{
-		using var play = Storage(testData: true);
+		// a held node dragged 80 px up takes the list with it; let go, it is selected where it stands
+		int held = InView(play)[6];
 		play.Run("mouse 320 200");
-		play.Run("button 33");
+		play.Run("button " + (held == 10 ? 28 : 30 + held));
 		play.Run("frames 1");
 		play.Run("mouse 320 280");
 		play.Run("frames 1");
-		Assert.Equal(80, ListY(play));
-		Assert.Equal("金の鍵", play.Text(Selected("textItemName")));
-		play.Run("button 43");
+		Assert.Equal(1520, ListY(play));
+		AssertView(play, 41);
+		play.Run("button " + (held == 10 ? 29 : 40 + held));
 		play.Run("frames 5");
-		Assert.Equal(80, ListY(play));
+		Assert.Equal(1520, ListY(play));
+		AssertView(play, 39);
+		Press(play, 18, play.Lang(52) + " ☤.Great Sword");
+		Assert.Equal(39, play.Get<int>("EqWeponNoR"));
 		Assert.True(play.At(3, 5));
 		Assert.Empty(play.Host.Errors);
 	}
@@ -128,11 +149,11 @@ public class StorageTests
 	public void EquipMakesTheWeaponShieldAndBootsTheEquippedOnesAndSavesThem()
 	{
 		using var play = Storage(testData: true);
-		Tap(play, 9);
+		Arrow(play, down: true, frames: 12);   // item 7 at the list's zero
 		Press(play, 18, "☤.木の剣 " + play.Lang(52));
-		Tap(play, 10);
+		Arrow(play, down: true, frames: 1);   // the selection moves on to the next item, the shield
 		Press(play, 18, "☬.革の盾 " + play.Lang(52));
-		Arrow(play, down: true, frames: 1);   // the selection moves on to the next item, the boots
+		Arrow(play, down: true, frames: 2);   // and the boots
 		Press(play, 18, "♘.サンダル " + play.Lang(52));
 
 		Assert.Equal("☤ 木の剣", play.Text(Selected("textItemWepR")));
@@ -152,8 +173,7 @@ public class StorageTests
 	{
 		using var play = Storage(testData: true);
 		play.Set("PlayerHp", 500);   // as after a floor's fights
-		Tap(play, 10);
-		Arrow(play, down: true, frames: 3);   // two items on from the shield: the herb, hp+100
+		Arrow(play, down: true, frames: 18);   // item 10 at the list's zero: the herb, hp+100
 		int herbs = play.Item(10);
 		Press(play, 19, play.Lang(57) + " [100p] " + play.Lang(58));
 		Assert.Equal(600, play.Get<int>("PlayerHp"));

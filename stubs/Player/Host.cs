@@ -58,6 +58,13 @@ namespace Player
 					GameObject.Find(monster + "/MonsBullet" + no + "/bullet0" + b).AddComponent<MonsBulletCollision>();
 			}
 
+			// The lists' nodes where the scene lays them out: the storage's eleven 40 px apart top down, node 3 (item 1)
+			// at the list's zero; the floor list's eight 60 px apart bottom up, node 3 (floor 1) at zero.
+			for (int n = 0; n <= 10; n++)
+				GameObject.Find("Canvas/SophieShop/StorageList/StorageScroll/storageNode" + n).transform.localPosition = new Vector3(0, 120 - 40 * n, 0);
+			for (int n = 0; n <= 7; n++)
+				GameObject.Find("Canvas/FloorSelect/FloorScroll/floorNode" + n).transform.localPosition = new Vector3(0, 60 * (n - 3), 0);
+
 			var scripts = Scripts();
 			foreach (var s in scripts) Call(s, "Main");
 			foreach (var s in scripts) { Call(s, "Start"); started.Add(s); }
