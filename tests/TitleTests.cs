@@ -30,6 +30,18 @@ public class TitleTests
 	static void AssertJapaneseTitle(Play play) => AssertTitle(play, "メビウスの塔", "J", "はじめる", "データ消去", "おわる", "ウェブサイト");
 	static void AssertEnglishTitle(Play play) => AssertTitle(play, "Tower of Mevius", "E", "Start", "Erase Data", "Quit", "Website");
 
+	// A later start on a game saved in English, at the title.
+	static Play SavedInEnglish()
+	{
+		var play = new Play();
+		play.Title();
+		play.Run("button 98");
+		play.Run("quit");
+		play.Restart();
+		play.Title();
+		return play;
+	}
+
 	[Fact]
 	public void StartGivesTheLoginBonusesSavesTheDaysAndOpensSophiesShop()
 	{
@@ -106,6 +118,42 @@ public class TitleTests
 		Assert.All(Enumerable.Range(1, floors), i => Assert.Equal(1, PlayerPrefs.GetInt("CompleteFloor" + i)));
 	}
 
+	// Test Data or Erase Data on a game saved in English starts a game in Japanese throughout: the title and captions,
+	// the monster names, the bonus panel's item, the storage and Sophie's buy list, no name blank.
+	[Theory]
+	[InlineData(87)]
+	[InlineData(2)]
+	public void TestOrEraseDataOnAGameSavedInEnglishIsJapaneseThroughout(int button)
+	{
+		using var play = SavedInEnglish();
+		play.Run("button " + button);
+		play.Run("frames 5");
+		AssertJapaneseTitle(play);
+		Assert.Equal("倉庫", play.Text("Canvas/SophieShop/StorageButton/textButton"));
+		Assert.Equal(Resource("monstername-jpn")[1], play.Host.Game.ADMonsterListData(1, 0));
+		var names = Resource("itemname-jpn").Skip(1).Where(n => n != "").ToList();
+		void AssertNames(IEnumerable<string> shown, string after = "")
+		{
+			Assert.NotEmpty(shown);
+			Assert.All(shown, t => Assert.Contains(names, n => t.EndsWith(after + n)));
+		}
+
+		play.Run("button 1");
+		AssertNames(play.Seen(Bonus + "BackPanelImage/textBonusItem", () => play.At(3, 1)).Where(t => t != ""), ".");
+		play.Run("button 7");
+		play.Until(() => play.At(3, 5));
+		AssertNames(Enumerable.Range(0, 11).Select(i => play.Text("Canvas/SophieShop/StorageList/StorageScroll/storageNode" + i + "/textItemName"))
+			.Where(t => t != ""));
+		play.Run("button 17");
+		play.Until(() => play.At(3, 1));
+		play.Run("button 8");
+		play.Until(() => play.At(3, 9));
+		play.Run("button 27");
+		play.Until(() => play.At(3, 10));
+		AssertNames(Enumerable.Range(1, 7).Select(i => play.Text("Canvas/SophieShop/SophieTalkMenu/BuyList/menuBuyNode" + i + "/textItemName")), ".");
+		Assert.Empty(play.Host.Errors);
+	}
+
 	[Fact]
 	public void EnglishRewritesTheTitleAndCaptionsAndTheNextStartOpensInEnglish()
 	{
@@ -130,12 +178,7 @@ public class TitleTests
 	[Fact]
 	public void JapaneseOnAGameSavedInEnglishShowsJapaneseNames()
 	{
-		using var play = new Play();
-		play.Title();
-		play.Run("button 98");
-		play.Run("quit");
-		play.Restart();
-		play.Title();
+		using var play = SavedInEnglish();
 		AssertEnglishTitle(play);
 
 		play.Run("button 97");

@@ -272,6 +272,10 @@ public partial class TowerOfMevius : MonoBehaviour {
               FC_DataDelete();
               FC_DataSave("int","firstlogin","1");
               FC_LanguageData("new");
+              MonsterNameListJpn=(Resources.Load("monstername-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
+              FC_LoadLanguage(AppLanguage);
+              FC_LanguageText();
+              FC_SetTitleScreen("show",LanguageData[4],LanguageData[3]);
               FC_SystemData("new");
               FC_SystemLoginData("new");
               FC_CompleteFloorData("new");
@@ -286,6 +290,11 @@ public partial class TowerOfMevius : MonoBehaviour {
               FC_DataDelete();
               FC_DataSave("int","firstlogin","1");
               FC_LanguageData("new");
+              ItemNameListJpn=(Resources.Load("itemname-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
+              MonsterNameListJpn=(Resources.Load("monstername-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
+              FC_LoadLanguage(AppLanguage);
+              FC_LanguageText();
+              FC_SetTitleScreen("show",LanguageData[4],LanguageData[3]);
               FC_SystemData("new");
               FC_SystemLoginData("new");
               FC_CompleteFloorData("test");
