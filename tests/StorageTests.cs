@@ -46,11 +46,14 @@ public class StorageTests
 		Assert.Equal(Name(selected), play.Text(Selected("textItemName")));
 	}
 
-	// Presses and releases a node of the list (nodes 0..9: buttons 30..39 / 40..49; node 10: 28 / 29).
+	// The button that presses or lets go a node of the list (nodes 0..9: buttons 30..39 / 40..49; node 10: 28 / 29).
+	static string NodeButton(int node, bool letGo) => "button " + (node == 10 ? (letGo ? 29 : 28) : (letGo ? 40 : 30) + node);
+
+	// Presses and releases a node of the list.
 	static void Tap(Play play, int node)
 	{
-		play.Run("button " + (node == 10 ? 28 : 30 + node));
-		play.Run("button " + (node == 10 ? 29 : 40 + node));
+		play.Run(NodeButton(node, letGo: false));
+		play.Run(NodeButton(node, letGo: true));
 	}
 
 	// Holds an arrow (down: 94 / 96, up: 93 / 95) for some frames.
@@ -129,13 +132,13 @@ public class StorageTests
 		// a held node dragged 80 px up takes the list with it; let go, it is selected where it stands
 		int held = InView(play)[6];
 		play.Run("mouse 320 200");
-		play.Run("button " + (held == 10 ? 28 : 30 + held));
+		play.Run(NodeButton(held, letGo: false));
 		play.Run("frames 1");
 		play.Run("mouse 320 280");
 		play.Run("frames 1");
 		Assert.Equal(1520, ListY(play));
 		AssertView(play, 41);
-		play.Run("button " + (held == 10 ? 29 : 40 + held));
+		play.Run(NodeButton(held, letGo: true));
 		play.Run("frames 5");
 		Assert.Equal(1520, ListY(play));
 		AssertView(play, 39);

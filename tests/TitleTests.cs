@@ -30,6 +30,11 @@ public class TitleTests
 	static void AssertJapaneseTitle(Play play) => AssertTitle(play, "メビウスの塔", "J", "はじめる", "データ消去", "おわる", "ウェブサイト");
 	static void AssertEnglishTitle(Play play) => AssertTitle(play, "Tower of Mevius", "E", "Start", "Erase Data", "Quit", "Website");
 
+	// The names that the storage's nodes show, blanks left out.
+	static List<string> StorageNames(Play play) =>
+		Enumerable.Range(0, 11).Select(i => play.Text("Canvas/SophieShop/StorageList/StorageScroll/storageNode" + i + "/textItemName"))
+			.Where(t => t != "").ToList();
+
 	// A later start on a game saved in English, at the title.
 	static Play SavedInEnglish()
 	{
@@ -142,8 +147,7 @@ public class TitleTests
 		AssertNames(play.Seen(Bonus + "BackPanelImage/textBonusItem", () => play.At(3, 1)).Where(t => t != ""), ".");
 		play.Run("button 7");
 		play.Until(() => play.At(3, 5));
-		AssertNames(Enumerable.Range(0, 11).Select(i => play.Text("Canvas/SophieShop/StorageList/StorageScroll/storageNode" + i + "/textItemName"))
-			.Where(t => t != ""));
+		AssertNames(StorageNames(play));
 		play.Run("button 17");
 		play.Until(() => play.At(3, 1));
 		play.Run("button 8");
@@ -189,8 +193,7 @@ public class TitleTests
 		play.Run("button 7");
 		play.Run("frames 30");
 		var names = Resource("itemname-jpn");
-		var shown = Enumerable.Range(0, 11).Select(i => play.Text("Canvas/SophieShop/StorageList/StorageScroll/storageNode" + i + "/textItemName"))
-			.Where(t => t != "").ToList();
+		var shown = StorageNames(play);
 		Assert.Contains(names[56], shown);
 		Assert.All(shown, t => Assert.Contains(t, names.Skip(1)));
 		Assert.Empty(play.Host.Errors);
