@@ -94,6 +94,13 @@ public class FloorMonsterTests
 		Assert.False(Shot(1).renderer.enabled || Shot(1).collider.enabled);
 		Assert.Equal(hp, play.Get<int>("PlayerHp"));
 
+		// A bullet that meets nothing flies for 60 frames from its launch.
+		play.Until(() => TowerOfMevius.MonsBulletLaunch[4] == 1, 200);
+		play.Run("frames 57");
+		Assert.True(Shot(1).renderer.enabled);
+		play.Run("frames 1");
+		Assert.False(Shot(1).renderer.enabled);
+
 		// Floor 5's mage shoots normal bullets; it is given each kind in turn (as the freeze, fire and poison mages of later floors).
 		int hpMax = play.Get<int>("PlayerHpMax");
 		int hit = Math.Max(1, play.Get<int[]>("MonsterAttack")[4] - play.Get<int>("PlayerDefense") - play.Get<int>("WeponDefense"));
@@ -138,6 +145,18 @@ public class FloorMonsterTests
 		play.Host.Game.FC_MonsterPositionSync(4);
 		var hpOf = play.Get<int[]>("MonsterHp");
 		int full = hpOf[5], otherFull = hpOf[4];
+		// Monster 1 waits dead for the overtime; nearer than the living, it draws no attack.
+		Assert.Equal(0, hpOf[1]);
+		play.Get<GameObject[]>("MonsterPos")[1].transform.position = PlayerAt(play) + new Vector3(0, 0, 50);
+		play.Host.Game.FC_MonsterPositionSync(1);
+
+		// An attack at or below the monster's defence does it no harm.
+		var defence = play.Get<int[]>("MonsterDefense");
+		int defence5 = defence[5];
+		defence[5] = 999;
+		play.Run("frames 10");
+		Assert.Equal(full, hpOf[5]);
+		defence[5] = defence5;
 
 		play.Until(() => hpOf[5] < full, 20);
 		Assert.Equal(full - (play.Get<int>("PlayerAttack") + play.Get<int>("WeponAttack") - play.Get<int[]>("MonsterDefense")[5]), hpOf[5]);

@@ -113,6 +113,12 @@ public class FloorPlayTests
 		Assert.Equal(0, play.Item(57));
 		Assert.Equal(0, play.Get<int>("PotionUseNo"));
 		Assert.Equal(hp - 100, play.Get<int>("PlayerHp"));
+
+		// A line typed without sound after that timed line has closed stays on the screen.
+		play.Until(() => play.Text(Message) == "", 100);
+		play.Host.Game.FC_DQTextNoSound(1, 0f, "Noah");
+		play.Run("frames 60");
+		Assert.Equal("Noah", play.Text(Message));
 		Assert.Empty(play.Host.Errors);
 	}
 

@@ -361,8 +361,17 @@ public class ShopTests
 		Assert.Equal(1, play.Get<int>("SystemSophieBonus"));
 		Assert.Equal("♥", play.Text(Mark));
 
+		// The login bonus comes due an hour after the last one, counted in minutes over the day's end.
+		play.Set("SystemBackDateInt", 2612312350L);
+		play.Set("SystemLoginDateInt", 2701010049L);
+		play.Run("frames 20");
+		Assert.Equal(0, play.Get<int>("SystemLoginBonus"));
+		play.Set("SystemLoginDateInt", 2701010050L);
+		play.Run("frames 20");
+		Assert.Equal(1, play.Get<int>("SystemLoginBonus"));
+
 		// Thirty minutes of play raise the play-time bonus flag (nothing in the code grants anything for it).
-		play.Set("SystemLoginDateInt", play.Get<long>("SystemNowDateInt") - 30);
+		play.Set("SystemLoginDateInt", long.Parse(DateTime.Now.AddMinutes(-30).ToString("yyMMddHHmm")));
 		play.Run("frames 20");
 		Assert.Equal(1, play.Get<int>("SystemPlayTimeBonus"));
 		Assert.Empty(play.Host.Errors);

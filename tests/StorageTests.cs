@@ -172,7 +172,7 @@ public class StorageTests
 	}
 
 	[Fact]
-	public void UsingABoosterAppliesItHoldsOneFewerAndSavesTheItemList()
+	public void UsingABoosterAppliesItHoldsOneFewerAndSavesTheItemListAndThePlayer()
 	{
 		using var play = Storage(testData: true);
 		play.Set("PlayerHp", 500);   // as after a floor's fights
@@ -185,6 +185,7 @@ public class StorageTests
 
 		play.Restart();
 		Assert.Equal("10,Herb,6,hp+100,15,60,1," + (herbs - 1), play.Stored("ItemListData10"));
+		Assert.Equal(600, PlayerPrefs.GetInt("PlayerHp"));
 	}
 
 	[Fact]

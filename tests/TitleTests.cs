@@ -74,6 +74,13 @@ public class TitleTests
 		Assert.Equal(2, gained.Sum());
 		foreach (var panel in panels)
 			Assert.Contains(Enumerable.Range(1, 100), n => gained[n] > 0 && panel.item.EndsWith("." + names[n]));
+
+		// A start on the next day (over a month's end too) counts the second day in a row.
+		PlayerPrefs.SetString("SystemDaysLoginData1", System.DateTime.Now.AddDays(-1).ToString("yyMMdd"));
+		PlayerPrefs.Save();
+		play.Restart();
+		play.Title();
+		Assert.Equal(2, play.Get<int>("SystemDays"));
 	}
 
 	[Fact]

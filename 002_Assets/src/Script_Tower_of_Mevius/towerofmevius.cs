@@ -508,7 +508,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		this.fnTargetNo = 1;
 		for (int j = 2; j <= this.MonsterFloorMax; j++)
 		{
-			if (this.MonsterHp[j] > 0 && this.fnMPDistance[this.fnTargetNo] > this.fnMPDistance[j])
+			if (this.MonsterHp[j] > 0 && (this.MonsterHp[this.fnTargetNo] <= 0 || this.fnMPDistance[this.fnTargetNo] > this.fnMPDistance[j]))
 			{
 				this.fnTargetNo = j;
 			}
@@ -548,6 +548,7 @@ public partial class TowerOfMevius : MonoBehaviour
 						else if (this.fnPlayerAtk <= 0)
 						{
 							this.FC_SeSoundPlay(36, 0.3f);
+							this.fnPlayerAtk = 0;
 						}
 						this.MonsterHp[targetNo] -= this.fnPlayerAtk;
 						if (this.MonsterHp[targetNo] <= 0)
@@ -601,6 +602,7 @@ public partial class TowerOfMevius : MonoBehaviour
 					else if (this.fnPlayerAtk <= 0)
 					{
 						this.FC_SeSoundPlay(36, 0.3f);
+						this.fnPlayerAtk = 0;
 					}
 					this.MonsterHp[targetNo] -= this.fnPlayerAtk;
 					if (this.MonsterHp[targetNo] <= 0)
@@ -820,8 +822,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		attackBonus = (int)(floor / 1.5f + randomOffset);
 		randomOffset = UnityEngine.Random.Range(-1, 2);
 		defenseBonus = (int)(floor / 3f + randomOffset);
-		randomOffset = (int)UnityEngine.Random.Range(-1f, 1f);
-		speedBonus = (float)randomOffset;
+		speedBonus = UnityEngine.Random.Range(-1f, 1f);
 		monsterId = UnityScript.Lang.UnityBuiltins.parseInt(this.ADTowerListData(this.NowFloor, fnMonsNo + 2));
 		if (fnMonsNo <= this.MonsterFloorMax)
 		{

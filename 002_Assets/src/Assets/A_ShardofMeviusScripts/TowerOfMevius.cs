@@ -17,8 +17,8 @@ public partial class TowerOfMevius : MonoBehaviour {
  int  TOMSystemLoading; //ローディングの管理を行う
 
   //スクリーン（デバイスに置換してもいいかも）
- int ScrSizeX = Screen.width;
- int ScrSizeY = Screen.height; 
+ int ScrSizeX;
+ int ScrSizeY; 
 
  //共用
  int I;string Istr;float Iflo;

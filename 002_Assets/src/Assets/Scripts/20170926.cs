@@ -452,7 +452,7 @@ using UnityEngine.UI;
         if (!(FPStime<1))
         {
             DevelopmentFPS.text="FPS:"+FPScount;
-            FPStime=0;
+            FPStime=FPStime-1;
             FPScount=0;
             ///////////////////////////////
             FC_OneSecondIntervals();
@@ -463,20 +463,20 @@ using UnityEngine.UI;
 	{
 		SystemNowDate=System.DateTime.Now.ToString("yyMMddHHmm");
 		SystemNowDateInt=long.Parse(SystemNowDate);
-		SystemTimeLag=SystemLoginDateInt-SystemBackDateInt;
+		SystemTimeLag=FC_DateMinutes(SystemLoginDateInt,"yyMMddHHmm")-FC_DateMinutes(SystemBackDateInt,"yyMMddHHmm");
 		if (SystemTimeLag>=60)
 		{
 			SystemLoginBonus=1;
 			print ("60m Login Bonus OK");
 		}
-		SystemTimeLag=SystemNowDateInt-SystemLoginDateInt;
+		SystemTimeLag=FC_DateMinutes(SystemNowDateInt,"yyMMddHHmm")-FC_DateMinutes(SystemLoginDateInt,"yyMMddHHmm");
 		if (SystemTimeLag>=30)
 		{
 			SystemPlayTimeBonus=1;
 			print ("30m PlayTimeBonus OK");
 		}
 		DevelopmentTIME.text="login time:"+SystemTimeLag+":"+System.DateTime.Now.ToString("ss");
-		SystemTimeLag=SystemNowDateInt-SystemSophieTalkDateInt;
+		SystemTimeLag=FC_DateMinutes(SystemNowDateInt,"yyMMddHHmm")-FC_DateMinutes(SystemSophieTalkDateInt,"yyMMddHHmm");
 		if (SystemTimeLag>=20)
 		{
 			SystemSophieBonus=1;
@@ -490,6 +490,12 @@ using UnityEngine.UI;
 			FC_SophieConditionSet(SystemSophieCondition);
 			print ("30m Sophie ConditionChange");
 		}
+	}
+	public virtual long FC_DateMinutes(long fnDate,string fnFormat)// 日付の数字(yyMMddHHmm,yyMMdd)を分に直す。読めない日付(0000000000)は最も古い日付
+	{
+		System.DateTime fnTime;
+		System.DateTime.TryParseExact(""+fnDate,fnFormat,null,System.Globalization.DateTimeStyles.None,out fnTime);
+		return (long)(fnTime-System.DateTime.MinValue).TotalMinutes;
 	}
 	////////////////////////////////////////////////////////// FC_Src[dfp]
 	///  
@@ -515,7 +521,7 @@ using UnityEngine.UI;
 		}
 		/////////////////////////////////////////////Login日付チェック
 		fnDaysDateInt=int.Parse(SystemDaysLoginData[SystemDays]);
-		fnCalcDays=SystemDaysDateInt-fnDaysDateInt;
+		fnCalcDays=(int)((FC_DateMinutes(SystemDaysDateInt,"yyMMdd")-FC_DateMinutes(fnDaysDateInt,"yyMMdd"))/1440);
 		if (fnCalcDays == 1 || SystemDays == 0)
 		{
 			SystemDays=SystemDays+1;

@@ -32,11 +32,11 @@ public partial class TowerOfMevius : MonoBehaviour
 		num11 = (float)num8 * num7 / 57.325f + FNF_BaseAngle;
 		if (!(num11 <= 6.28f))
 		{
-			num11 -= 3.14f;
+			num11 -= 6.28f;
 		}
 		else if (!(num11 >= -6.28f))
 		{
-			num11 += 3.14f;
+			num11 += 6.28f;
 		}
 		FNF_CameraConSys_CameraArrow.transform.LookAt(FNF_CameraConSys_Target.transform.position);
 		float num12 = default(float);
@@ -257,7 +257,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		}
 	}
 
-	public virtual void FC_AngleLimited(int fnAngle)
+	public virtual void FC_AngleLimited(ref int fnAngle)
 	{
 		if (fnAngle < 0)
 		{
@@ -410,6 +410,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		FNDQTextSpeed = fnShowSpeed;
 		FNDQTextSEbyte = 0;
 		FNDQTextCount = FNDQTextBase.Length;
+		FNDQTextCloseTime = 99f;
 		int num = default(int);
 		num = 0;
 		num = 0;

@@ -328,7 +328,7 @@ public partial class TowerOfMevius : MonoBehaviour
 				
 				fnRandAngle = Random.Range(0,91);															//指定値ランダムを作る
 				MonsterSetAngle[fnMonsNo] = (int)(MonsterObj[fnMonsNo].transform.eulerAngles.y - 60 + fnRandAngle);	//遭遇でぶつかった場合の回転の設定
-				FC_AngleLimited(MonsterSetAngle[fnMonsNo]);										//360度を超えたら-値で360度以下の規制に入る			
+				FC_AngleLimited(ref MonsterSetAngle[fnMonsNo]);										//360度を超えたら-値で360度以下の規制に入る			
 			}
 		}
 	}
@@ -359,7 +359,7 @@ public partial class TowerOfMevius : MonoBehaviour
 				
 				PlayerExp +=(int)(Mathf.Ceil(fnNowFloorExp));								//現在のフロアの経験値を獲得できる経験値に追加
 				
-				if(PlayerExpMax <= PlayerExp)
+				if(PlayerExpMax <= PlayerExp && PlayerLv < 99)
 				{
 					if(PlayerLv < 99)														//プレイヤが獲得できるレベル上限に達していない場合
 					{

@@ -26,6 +26,10 @@ public class MonsBulletCollision : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (TowerOfMevius.MonsBulletLaunch[this.MonsNo] == 0)
+		{
+			this.TimeScadule = 0;
+		}
 		this.TimeScadule++;
 		if (this.TimeScadule >= 60)
 		{

@@ -460,7 +460,7 @@ public partial class TowerOfMevius : MonoBehaviour {
           }else
           {
             Jstr=""+NowFloor;
-            if(NowFloor>40 && Jstr=="4")
+            if(NowFloor>40 && Jstr.EndsWith("4"))
             {
               FC_BgMusicSwichFadePlay(7,0.40f,0.2f);
             }else
@@ -1755,7 +1755,7 @@ public partial class TowerOfMevius : MonoBehaviour {
             Istr=""+ADItemListData(SophieSelectBuyNo,1)+" x"+M+"p";
             I=int.Parse(ADItemListData(SophieSelectBuyNo,4))*3;
             J=int.Parse(ADItemListData(SophieSelectBuyNo,7));
-            if(PlayerQt <= (I*M))
+            if(PlayerQt < (I*M))
             {
               LWC[0]=600;
             }else
@@ -2234,6 +2234,7 @@ public partial class TowerOfMevius : MonoBehaviour {
         }else if(LWC[0]==75)
         {
           FC_ItemListData("save");
+          FC_PlayerData("save");
         }else if(LWC[0]==77)
         {
           FC_SetDQText(0.03f,0,0.25f,2);

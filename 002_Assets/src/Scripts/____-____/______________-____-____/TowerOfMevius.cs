@@ -8,6 +8,8 @@ public partial class TowerOfMevius : MonoBehaviour
 		Vector3 vec;
 		ADSobject = GameObject.Find("UnityAdsObject");
 		Application.targetFrameRate = 60;
+		ScrSizeX = Screen.width;
+		ScrSizeY = Screen.height;
 		if (FC_DataExist("Language") == 1) {FC_LanguageData("load");} else { FC_LanguageData("new");}
 		FC_LoadLanguage(AppLanguage);
 		FC_LanguageData("save");
@@ -433,7 +435,7 @@ public partial class TowerOfMevius : MonoBehaviour
 
 		Istr = "Canvas/SophieShop/TextBox/";
 		textSophieShopMessage = GameObject.Find(Istr + "textMessage").GetComponent<Text>();
-		textMessage.text = "";
+		textSophieShopMessage.text = "";
 		textSophieConditionMark = GameObject.Find(Istr + "textConditionMark").GetComponent<Text>();
 		textSophieConditionMark.text = "";
 		
