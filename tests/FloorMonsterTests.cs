@@ -203,6 +203,22 @@ public class FloorMonsterTests
 	}
 
 	[Fact]
+	public void AKillByTheCompanionsArrowInThePlayersHitFrameCountsOnce()
+	{
+		using var play = new Play();
+		play.FloorWithCompanion();
+		var hpOf = play.Get<int[]>("MonsterHp");
+		hpOf[5] = 1;
+		PutPlayer(play, MonsterAt(play, 5) + new Vector3(0, 0, 100));
+		play.Set("PlayerAttackTime", 4);	// the arrow lands in the frame of the player's hit
+		play.Set("CompanionAttackTime", 7);
+		play.Run("frames 1");
+		Assert.True(hpOf[5] < 0);
+		Assert.Equal(1, play.Get<int>("MonsterTowerKill"));
+		Assert.Empty(play.Host.Errors);
+	}
+
+	[Fact]
 	public void TrapsRiseAndFallNearThePlayerAndHurtHimStandingOnOne()
 	{
 		using var play = new Play();

@@ -27,13 +27,7 @@ public class FloorPlayTests
 	public void ClickOnTheFloorWalksThePlayerThereAndTheHiredCompanionFollows()
 	{
 		using var play = new Play();
-		play.Shop();
-		play.Run("button 99");
-		play.Until(() => play.At(3, 14));
-		play.Run("button 101");
-		play.Until(() => play.At(4, 1));
-		play.Run("button 12");
-		play.Until(() => play.At(2, 1));
+		play.FloorWithCompanion();
 		Assert.Equal(1, play.Get<int>("CompanionAccompanying"));
 		var player = play.Get<GameObject>("PlayerPos").transform;
 		var companion = play.Get<GameObject>("CompanionPos").transform;
@@ -197,6 +191,8 @@ public class FloorPlayTests
 		Assert.Equal(qt + bonus, play.Get<int>("PlayerQt"));
 		Assert.Equal(1, PlayerPrefs.GetInt("CompleteFloor1"));
 		Assert.Equal(new[] { 0, 1, 1, 1 }, new[] { 1, 2, 3, 4 }.Select(play.Item));
+		Assert.Equal(qt + bonus, PlayerPrefs.GetInt("PlayerQt"));	// saved with the cleared floor, before the panel's wait
+		Assert.Equal(new[] { "0", "1", "1", "1" }, new[] { 1, 2, 3, 4 }.Select(n => play.Stored("ItemListData" + n).Split(',')[7]));
 		Assert.Equal("動画を見てボーナス", play.Text("Canvas/ScreenBoard/AffiliatePanel/GetBonusBtn/textGetBonus"));
 		Assert.Equal("♖.塔から出る", play.Text("Canvas/ScreenBoard/AffiliatePanel/GotoReturnBtn/textGotoReturn"));
 

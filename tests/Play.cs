@@ -45,6 +45,8 @@ public sealed class Play : IDisposable
 	public void Shop() { Title(); Run("button 1"); Until(() => At(3, 1)); }
 	public void FloorSelect() { Shop(); Run("button 5"); Until(() => At(4, 1)); }
 	public void Floor() { FloorSelect(); Run("button 12"); Until(() => At(2, 1)); }
+	// Hires the companion in the shop and goes with her to floor 1.
+	public void FloorWithCompanion() { Shop(); Run("button 99"); Until(() => At(3, 14)); Run("button 101"); Until(() => At(4, 1)); Run("button 12"); Until(() => At(2, 1)); }
 
 	public string Lang(int no) => Get<string[]>("LanguageData")[no];
 

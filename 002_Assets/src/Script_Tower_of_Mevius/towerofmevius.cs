@@ -592,7 +592,7 @@ public partial class TowerOfMevius : MonoBehaviour
 				{
 					this.FC_SeSoundPlay(3, 0.7f);
 				}
-				else if (this.PlayerAttackTime == 5)
+				else if (this.PlayerAttackTime == 5 && this.MonsterHp[targetNo] > 0)
 				{
 					this.fnPlayerAtk = this.PlayerAttack + this.WeponAttack - this.MonsterDefense[targetNo];
 					if (this.fnPlayerAtk > 0)

@@ -894,6 +894,8 @@ public partial class TowerOfMevius : MonoBehaviour {
           {
             PlayerQt+=K;
             FC_PlayerStatusMax();
+            FC_PlayerData("save");
+            FC_ItemListData("save");
             FC_SeSoundPlay(17,0.7f);
           }
           else if(LWC[0]==280)
