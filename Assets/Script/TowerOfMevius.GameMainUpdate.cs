@@ -217,11 +217,7 @@ public partial class TowerOfMevius : MonoBehaviour {
         {
           for(I=1;I<=MonsterRegistMax;I++)
           {
-            Jv3=MonsterPos[I].transform.position;
-            Jv3.x=-5000;
-            Jv3.y=0;
-            Jv3.z=0;
-            MonsterPos[I].transform.position=Jv3;
+            MonsterPos[I].transform.position=new Vector3(-5000,0,0);
             Jv3=MonsterPos[I].transform.eulerAngles;
             Jv3.y=0;
             MonsterPos[I].transform.eulerAngles=Jv3;
