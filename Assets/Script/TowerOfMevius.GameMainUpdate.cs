@@ -547,7 +547,7 @@ public partial class TowerOfMevius : MonoBehaviour {
             Jstr=Istr.Substring(2,1);
           }
           Kstr="♖."+LanguageData[10]+" "+NowFloor+" ";
-          if(NowFloor==255)
+          if(NowFloor==MaxFloor)
           {
             FC_DQText2(1,Kstr+LanguageData[121],7);
           }else
