@@ -18,7 +18,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			if ( ObjectPlayerCollisionOn == 1 )//鍵
 			{
 				FC_SeSoundPlay( 20, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				if( AppLanguage == "jpn" ) strChatMessage = "☥." + LanguageData[75] + " " + LanguageData[32];
 				else strChatMessage = LanguageData[32] + " " + "☥." + LanguageData[75] + "!!";
@@ -34,7 +34,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			else if ( ObjectPlayerCollisionOn == 2 )//銅の鍵
 			{
 				FC_SeSoundPlay( 18, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				AddItem = ADItemListData(1, 1);//Field AddItem 1:取得したフィールドアイテムマスタ名
 				if( AppLanguage == "jpn" ) strChatMessage = "☥." + AddItem + " " + LanguageData[32];
@@ -46,7 +46,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			else if ( ObjectPlayerCollisionOn == 3 )//銀の鍵
 			{
 				FC_SeSoundPlay( 18, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				AddItem = ADItemListData(2, 1);//Field AddItem 1:取得したフィールドアイテムマスタ名
 				if( AppLanguage == "jpn" ) strChatMessage = "☥." + AddItem + " " + LanguageData[32];
@@ -58,7 +58,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			else if ( ObjectPlayerCollisionOn == 4 )//金の鍵
 			{
 				FC_SeSoundPlay( 18, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				AddItem = ADItemListData(3, 1);//Field AddItem 1:取得したフィールドアイテムマスタ名
 				if( AppLanguage == "jpn" ) strChatMessage = "☥." + AddItem + " " + LanguageData[32];
@@ -70,7 +70,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			else if ( ObjectPlayerCollisionOn == 5 )//銅の宝箱
 			{
 				FC_SeSoundPlay( 18, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				AddItem = ADItemListData(4, 1);//Field AddItem 1:取得したフィールドアイテムマスタ名
 				if( AppLanguage == "jpn" ) strChatMessage = "♚." + AddItem + " " + LanguageData[32];
@@ -82,7 +82,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			else if ( ObjectPlayerCollisionOn == 6 )//銀の宝箱
 			{
 				FC_SeSoundPlay( 18, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				AddItem = ADItemListData(5, 1);//Field AddItem 1:取得したフィールドアイテムマスタ名
 				if( AppLanguage == "jpn" ) strChatMessage = "♚." + AddItem + " " + LanguageData[32];
@@ -94,7 +94,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			else if ( ObjectPlayerCollisionOn == 7 )//金の宝箱
 			{
 				FC_SeSoundPlay( 18, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				AddItem = ADItemListData(6, 1);//Field AddItem 1:取得したフィールドアイテムマスタ名
 				if( AppLanguage == "jpn" ) strChatMessage = "♚." + AddItem + " " + LanguageData[32];
@@ -106,7 +106,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			else if ( ObjectPlayerCollisionOn == 11 )//Qt
 			{
 				FC_SeSoundPlay( 1, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				RndQt = 5 + NowFloor / 5;
 				StrRndQt = ""+RndQt;
@@ -157,7 +157,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			else if ( ObjectPlayerCollisionOn == 9 )//compass
 			{
 				FC_SeSoundPlay( 19, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				if ( FloorEndFlag == 0 && HoldFloorItem[1] == 0 ) {
 					FC_UIImageDisplay("show", "Canvas/TowerMap/TextBox/bbCompass");//Show
@@ -172,7 +172,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 			else if ( ObjectPlayerCollisionOn == 10 )//sandglass
 			{
 				FC_SeSoundPlay( 21, CollisionSEVolume );//SE
-				this.HoldFloorItem[ObjectPlayerCollisionOn] = (int) this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
+				this.HoldFloorItem[ObjectPlayerCollisionOn] = this.HoldFloorItem[ObjectPlayerCollisionOn] + 1;
 				ObjectPlayerCollisionOn = 0;
 				if( AppLanguage == "jpn" ) strChatMessage = "☫." + LanguageData[80] + " " + LanguageData[32];
 				else strChatMessage = LanguageData[32] + " " + "☫." + LanguageData[80] + "!!";//「[を手に入れた!]」"【获得了[ ]!!】"  "You got a [ ]!!"
