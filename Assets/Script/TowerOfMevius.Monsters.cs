@@ -354,7 +354,7 @@ public partial class TowerOfMevius : MonoBehaviour
 			{
 				FC_PlayAnimation2("monster",fnMonsNo,"stop",0.1f);									//指定アニメのスロー再生
 				
-				fnNowFloorExp = (float)NowFloor * 0.4f;							//現在のフロアに応じた経験値を計算
+				fnNowFloorExp = NowFloor * 0.4f;							//現在のフロアに応じた経験値を計算
 				fnNowFloorExp *= MonsterExp[fnMonsNo];												//現在のフロアと、モンスターごとの倍率を計算
 				
 				PlayerExp +=(int)(Mathf.Ceil(fnNowFloorExp));								//現在のフロアの経験値を獲得できる経験値に追加
