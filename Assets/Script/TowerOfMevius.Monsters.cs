@@ -346,7 +346,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		int fnMonsNo;
 		int fnStatusUp;
 		float fnNowFloorExp;																//現在のフロアで獲得出来る経験値
-		float fnLvUp;
+		float fnNewY;
 		
 		for (fnMonsNo = 1; fnMonsNo <= MonsterFloorMax; fnMonsNo++) 											//作成したフロアのモンスター存在率分　
 		{
@@ -404,14 +404,14 @@ public partial class TowerOfMevius : MonoBehaviour
 			}
 			else if(MonsterHp[fnMonsNo] < -909 && MonsterHp[fnMonsNo] > -999)								//当り判定接触でモンスターの破片を取得し、モンスターの消滅動作を再生中状態
 			{
-				fnLvUp = MonsterPos[fnMonsNo].transform.eulerAngles.y + 25;						//モンスターの消滅時の回転速度上昇
+				fnNewY = MonsterPos[fnMonsNo].transform.eulerAngles.y + 25;						//モンスターの消滅時の回転速度上昇
 				Vector3 fnMonsAngles = MonsterPos[fnMonsNo].transform.eulerAngles;
-				fnMonsAngles.y = fnLvUp;
+				fnMonsAngles.y = fnNewY;
 				MonsterPos[fnMonsNo].transform.eulerAngles = fnMonsAngles;								//モンスターの消滅時の回転オブジェクトの回転の更新
 				
-				fnLvUp = MonsterPos[fnMonsNo].transform.position.y - 3;							//モンスターの消滅時の回転による移動
+				fnNewY = MonsterPos[fnMonsNo].transform.position.y - 3;							//モンスターの消滅時の回転による移動
 				Vector3 fnMonsPosition = MonsterPos[fnMonsNo].transform.position;
-				fnMonsPosition.y = fnLvUp;
+				fnMonsPosition.y = fnNewY;
 				MonsterPos[fnMonsNo].transform.position = fnMonsPosition;								//モンスターの移動先の位置の更新
 				FC_MonsterPositionSync(fnMonsNo);													//モンスターの座標などの位置管理向けの位置情報調整をする
 				
