@@ -420,7 +420,7 @@ public partial class TowerOfMevius : MonoBehaviour
 					this.NavigateSystemOn--;
 				}
 			}
-			if ((float)this.P2Distance > FNNdistanceLast)
+			if (this.P2Distance > FNNdistanceLast)
 			{
 				if (this.FloorMapMouseRayFlug == 1)
 				{
@@ -695,11 +695,11 @@ public partial class TowerOfMevius : MonoBehaviour
 			{
 				int rayMaskShownX = 86;
 				Vector3 localPosition3 = this.RayMaskObj.transform.localPosition;
-				localPosition3.x = (float)rayMaskShownX;
+				localPosition3.x = rayMaskShownX;
 				this.RayMaskObj.transform.localPosition = localPosition3;
 				int panelShownX = 285;
 				Vector3 localPosition4 = this.ItemUsePanel.transform.localPosition;
-				localPosition4.x = (float)panelShownX;
+				localPosition4.x = panelShownX;
 				this.ItemUsePanel.transform.localPosition = localPosition4;
 				return;
 			}
@@ -723,11 +723,11 @@ public partial class TowerOfMevius : MonoBehaviour
 			{
 				int rayMaskHiddenX = 186;
 				Vector3 localPosition7 = this.RayMaskObj.transform.localPosition;
-				localPosition7.x = (float)rayMaskHiddenX;
+				localPosition7.x = rayMaskHiddenX;
 				this.RayMaskObj.transform.localPosition = localPosition7;
 				int panelHiddenX = 385;
 				Vector3 localPosition8 = this.ItemUsePanel.transform.localPosition;
-				localPosition8.x = (float)panelHiddenX;
+				localPosition8.x = panelHiddenX;
 				this.ItemUsePanel.transform.localPosition = localPosition8;
 			}
 		}
@@ -815,7 +815,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		int attackBonus = default(int);
 		int defenseBonus = default(int);
 		float speedBonus = default(float);
-		floor = (float)this.NowFloor;
+		floor = this.NowFloor;
 		randomOffset = UnityEngine.Random.Range(-20, 30);
 		hpBonus = (int)(floor * 3f + randomOffset);
 		randomOffset = UnityEngine.Random.Range(-2, 3);
@@ -878,10 +878,10 @@ public partial class TowerOfMevius : MonoBehaviour
 			position.x = -5000f;
 			this.MonsterPos[fnMonsNo].transform.position = position;
 			Vector3 position2 = this.MonsterPos[fnMonsNo].transform.position;
-			position2.y = (float)0;
+			position2.y = 0;
 			this.MonsterPos[fnMonsNo].transform.position = position2;
 			Vector3 position3 = this.MonsterPos[fnMonsNo].transform.position;
-			position3.z = (float)0;
+			position3.z = 0;
 			this.MonsterPos[fnMonsNo].transform.position = position3;
 			this.FC_MonsterPositionSync(fnMonsNo);
 		}
