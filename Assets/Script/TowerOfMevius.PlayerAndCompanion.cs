@@ -681,13 +681,11 @@ public partial class TowerOfMevius : MonoBehaviour
 			this.TowerItemUseFlug = 1;
 			if (this.ItemUsePanel.transform.localPosition.x > 285f)
 			{
-				float x = this.RayMaskObj.transform.localPosition.x - 20f;
 				Vector3 localPosition = this.RayMaskObj.transform.localPosition;
-				localPosition.x = x;
+				localPosition.x -= 20f;
 				this.RayMaskObj.transform.localPosition = localPosition;
-				float x2 = this.ItemUsePanel.transform.localPosition.x - 20f;
 				Vector3 localPosition2 = this.ItemUsePanel.transform.localPosition;
-				localPosition2.x = x2;
+				localPosition2.x -= 20f;
 				this.ItemUsePanel.transform.localPosition = localPosition2;
 				return;
 			}
@@ -709,13 +707,11 @@ public partial class TowerOfMevius : MonoBehaviour
 			this.TowerItemUseFlug = 0;
 			if (this.ItemUsePanel.transform.localPosition.x < 385f)
 			{
-				float x3 = this.RayMaskObj.transform.localPosition.x + 20f;
 				Vector3 localPosition5 = this.RayMaskObj.transform.localPosition;
-				localPosition5.x = x3;
+				localPosition5.x += 20f;
 				this.RayMaskObj.transform.localPosition = localPosition5;
-				float x4 = this.ItemUsePanel.transform.localPosition.x + 20f;
 				Vector3 localPosition6 = this.ItemUsePanel.transform.localPosition;
-				localPosition6.x = x4;
+				localPosition6.x += 20f;
 				this.ItemUsePanel.transform.localPosition = localPosition6;
 				return;
 			}
