@@ -856,10 +856,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 			NowPosition = FloorScr.transform.localPosition.y;
 			float newY = ScrMouseYon[0];
 			UnityEngine.Vector3 pos = FloorScr.transform.localPosition;
-			float setY;
-			pos.y = setY = newY;
-			UnityEngine.Vector3 setPos;
-			FloorScr.transform.localPosition = setPos = pos;
+			pos.y = newY;
+			FloorScr.transform.localPosition = pos;
 		}
 	return;
 	}
@@ -880,10 +878,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 							if (FloorScrPosition <= 60 * (MaxFloor - 1)) {
 								float newY = FloorScr.transform.localPosition.y - nmove;
 								UnityEngine.Vector3 pos = FloorScr.transform.localPosition;
-								float setY;
-								pos.y = setY = newY;
-								UnityEngine.Vector3 setPos;
-								FloorScr.transform.localPosition = setPos = pos;
+								pos.y = newY;
+								FloorScr.transform.localPosition = pos;
 								ScrMouseSpeedPos -= 1;
 							}
 							else {
@@ -895,10 +891,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 							if (FloorScrPosition >= 0) {
 								float newY = FloorScr.transform.localPosition.y - nmove;
 								UnityEngine.Vector3 pos = FloorScr.transform.localPosition;
-								float setY;
-								pos.y = setY = newY;
-								UnityEngine.Vector3 setPos;
-								FloorScr.transform.localPosition = setPos = pos;
+								pos.y = newY;
+								FloorScr.transform.localPosition = pos;
 								ScrMouseSpeedPos += 1;
 							}
 							else {
@@ -918,19 +912,15 @@ public partial class TowerOfMevius : MonoBehaviour {
 		if (FloorScrPosition > 60 * (MaxFloor - 1)) {
 			float newY = FloorScr.transform.localPosition.y + 2;
 			UnityEngine.Vector3 pos = FloorScr.transform.localPosition;
-			float setY;
-			pos.y = setY = newY;
-			UnityEngine.Vector3 setPos;
-			FloorScr.transform.localPosition = setPos = pos;
+			pos.y = newY;
+			FloorScr.transform.localPosition = pos;
 		}
 		else {
 			if (FloorScrPosition < 0) {
 				float newY = FloorScr.transform.localPosition.y - 2;
 				UnityEngine.Vector3 pos = FloorScr.transform.localPosition;
-				float setY;
-				pos.y = setY = newY;
-				UnityEngine.Vector3 setPos;
-				FloorScr.transform.localPosition = setPos = pos;
+				pos.y = newY;
+				FloorScr.transform.localPosition = pos;
 			}
 		}
 	return;
@@ -947,20 +937,16 @@ public partial class TowerOfMevius : MonoBehaviour {
 			if (FloorNodePosY[i] <= -271) {
 				float newY = FloorNode[i].transform.localPosition.y + 480;
 				UnityEngine.Vector3 pos = FloorNode[i].transform.localPosition;
-				float setY;
-				pos.y = setY = newY;
-				UnityEngine.Vector3 setPos;
-				FloorNode[i].transform.localPosition = setPos = pos;
+				pos.y = newY;
+				FloorNode[i].transform.localPosition = pos;
 				FloorNodeNo[i] = FloorNodeNo[i] + 8;
 			}
 			else {
 				if (FloorNodePosY[i] >= 269) {
 					float newY = FloorNode[i].transform.localPosition.y + -480;
 					UnityEngine.Vector3 pos = FloorNode[i].transform.localPosition;
-					float setY;
-					pos.y = setY = newY;
-					UnityEngine.Vector3 setPos;
-					FloorNode[i].transform.localPosition = setPos = pos;
+					pos.y = newY;
+					FloorNode[i].transform.localPosition = pos;
 					FloorNodeNo[i] = FloorNodeNo[i] + -8;
 				}
 			}
@@ -985,36 +971,28 @@ public partial class TowerOfMevius : MonoBehaviour {
 			if (FloorNodeNo[i] == ScrSelectFloorNo) {
 				int newX = -75;
 				UnityEngine.Vector3 pos = FloorNode[i].transform.localPosition;
-				float setX;
-				pos.x = setX = newX;
-				UnityEngine.Vector3 setPos;
-				FloorNode[i].transform.localPosition = setPos = pos;
+				pos.x = newX;
+				FloorNode[i].transform.localPosition = pos;
 			}
 			else {
 				if (FloorNodeNo[i] == ScrSelectFloorNo - 1 || FloorNodeNo[i] == ScrSelectFloorNo + 1) {
 					int newX = -45;
 					UnityEngine.Vector3 pos = FloorNode[i].transform.localPosition;
-					float setX;
-					pos.x = setX = newX;
-					UnityEngine.Vector3 setPos;
-					FloorNode[i].transform.localPosition = setPos = pos;
+					pos.x = newX;
+					FloorNode[i].transform.localPosition = pos;
 				}
 				else {
 					if (FloorNodeNo[i] == ScrSelectFloorNo - 2 || FloorNodeNo[i] == ScrSelectFloorNo + 2) {
 						int newX = -20;
 						UnityEngine.Vector3 pos = FloorNode[i].transform.localPosition;
-						float setX;
-						pos.x = setX = newX;
-						UnityEngine.Vector3 setPos;
-						FloorNode[i].transform.localPosition = setPos = pos;
+						pos.x = newX;
+						FloorNode[i].transform.localPosition = pos;
 					}
 					else {
 						int newX = 0;
 						UnityEngine.Vector3 pos = FloorNode[i].transform.localPosition;
-						float setX;
-						pos.x = setX = newX;
-						UnityEngine.Vector3 setPos;
-						FloorNode[i].transform.localPosition = setPos = pos;
+						pos.x = newX;
+						FloorNode[i].transform.localPosition = pos;
 					}
 				}
 			}
@@ -1068,24 +1046,18 @@ public partial class TowerOfMevius : MonoBehaviour {
 		UnityEngine.Vector3 fvUp;
 		float fvZ;
 		UnityEngine.Vector3 fvFw;
-		float setX;
-		bv.x = setX = newX;
-		UnityEngine.Vector3 setPosX;
-		TowerBackTransform.localPosition = setPosX = bv;
+		bv.x = newX;
+		TowerBackTransform.localPosition = bv;
 		float yTarget = 1409 - Ypos * ScrSelectFloorNo;
 		fv = yTarget;
 		fvUp = TowerBackTransform.localPosition;
-		float setY;
-		fvUp.y = setY = fv;
-		UnityEngine.Vector3 setPosY;
-		TowerBackTransform.localPosition = setPosY = fvUp;
+		fvUp.y = fv;
+		TowerBackTransform.localPosition = fvUp;
 		float zTarget = -573 + Zpos * ScrSelectFloorNo;
 		fvZ = zTarget;
 		fvFw = TowerBackTransform.localPosition;
-		float setZ;
-		fvFw.z = setZ = fvZ;
-		UnityEngine.Vector3 setPosZ;
-		TowerBackTransform.localPosition = setPosZ = fvFw;
+		fvFw.z = fvZ;
+		TowerBackTransform.localPosition = fvFw;
 	return;
 	}
 	
@@ -1101,26 +1073,20 @@ public partial class TowerOfMevius : MonoBehaviour {
 			RanHeight = FloorNodePosY[i] + 291;
 			float partsY = RanHeight;
 			UnityEngine.Vector3 partsPos = FloorPartsTransform[i].localPosition;
-			float setPartsY;
-			partsPos.y = setPartsY = partsY;
-			UnityEngine.Vector3 setPartsPos;
-			FloorPartsTransform[i].localPosition = setPartsPos = partsPos;
+			partsPos.y = partsY;
+			FloorPartsTransform[i].localPosition = partsPos;
 			if (RanHeight <= -80) {
 				float newY = FloorPartsTransform[i].localPosition.y + 480;
 				UnityEngine.Vector3 pos = FloorPartsTransform[i].localPosition;
-				float setY;
-				pos.y = setY = newY;
-				UnityEngine.Vector3 setPos;
-				FloorPartsTransform[i].localPosition = setPos = pos;
+				pos.y = newY;
+				FloorPartsTransform[i].localPosition = pos;
 			}
 			else {
 				if (RanHeight >= 520) {
 					float newY = FloorPartsTransform[i].localPosition.y + -480;
 					UnityEngine.Vector3 pos = FloorPartsTransform[i].localPosition;
-					float setY;
-					pos.y = setY = newY;
-					UnityEngine.Vector3 setPos;
-					FloorPartsTransform[i].localPosition = setPos = pos;
+					pos.y = newY;
+					FloorPartsTransform[i].localPosition = pos;
 				}
 			}
 			i++;
@@ -1136,10 +1102,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 			NowPosition = StorageScr.transform.localPosition.y;
 			float newY = ScrSrgMouseYon[0];
 			UnityEngine.Vector3 pos = StorageScr.transform.localPosition;
-			float setY;
-			pos.y = setY = newY;
-			UnityEngine.Vector3 setPos;
-			StorageScr.transform.localPosition = setPos = pos;
+			pos.y = newY;
+			StorageScr.transform.localPosition = pos;
 		}
 	return;
 	}
