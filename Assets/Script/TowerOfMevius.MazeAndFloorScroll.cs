@@ -1030,33 +1030,26 @@ public partial class TowerOfMevius : MonoBehaviour {
 	public virtual void FC_TowerBackScreenMove ()
 	{
 		float flMaxFloor = default(float);
-		float flPosSel = default(float);
 		float Xpos = default(float);
 		float Ypos = default(float);
 		float Zpos = default(float);
-		flMaxFloor = (System.Single)(System.Convert.ChangeType(MaxFloor, typeof(float)));
-		flPosSel = (System.Single)(System.Convert.ChangeType(ScrSelectFloorNo, typeof(float)));
+		flMaxFloor = MaxFloor;
 		Xpos = 216f / flMaxFloor;
 		Ypos = 2277 / flMaxFloor;
 		Zpos = 536 / flMaxFloor;
 		float xTarget = -141 + Xpos * ScrSelectFloorNo;
-		float newX = xTarget;
 		UnityEngine.Vector3 bv = TowerBackTransform.localPosition;
-		float fv;
 		UnityEngine.Vector3 fvUp;
-		float fvZ;
 		UnityEngine.Vector3 fvFw;
-		bv.x = newX;
+		bv.x = xTarget;
 		TowerBackTransform.localPosition = bv;
 		float yTarget = 1409 - Ypos * ScrSelectFloorNo;
-		fv = yTarget;
 		fvUp = TowerBackTransform.localPosition;
-		fvUp.y = fv;
+		fvUp.y = yTarget;
 		TowerBackTransform.localPosition = fvUp;
 		float zTarget = -573 + Zpos * ScrSelectFloorNo;
-		fvZ = zTarget;
 		fvFw = TowerBackTransform.localPosition;
-		fvFw.z = fvZ;
+		fvFw.z = zTarget;
 		TowerBackTransform.localPosition = fvFw;
 	return;
 	}
@@ -1071,9 +1064,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 			YPlane = FloorScrBasePos.transform.localPosition.y - FloorScr.transform.localPosition.y;
 			FloorNodePosY[i] = (Int32)(FloorNode[i].transform.localPosition.y - YPlane);
 			RanHeight = FloorNodePosY[i] + 291;
-			float partsY = RanHeight;
 			UnityEngine.Vector3 partsPos = FloorPartsTransform[i].localPosition;
-			partsPos.y = partsY;
+			partsPos.y = RanHeight;
 			FloorPartsTransform[i].localPosition = partsPos;
 			if (RanHeight <= -80) {
 				float newY = FloorPartsTransform[i].localPosition.y + 480;
