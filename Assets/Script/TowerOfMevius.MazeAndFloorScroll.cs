@@ -850,10 +850,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 	
 	public virtual void FC_FloorScrollPointMove ()
 	{
-		Int32 i = default(Int32);
-		float NowPosition = default(float);
 		if (ScrMouseDistanceY != 0) {
-			NowPosition = FloorScr.transform.localPosition.y;
 			float newY = ScrMouseYon[0];
 			UnityEngine.Vector3 pos = FloorScr.transform.localPosition;
 			pos.y = newY;
@@ -866,12 +863,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 	{
 		if (TOMSystemLoading == 1) {
 			if (FloorScrollerOn == 1) {
-				Int32 i = default(Int32);
 				float nmove = default(float);
-				float moveVal = default(float);
-				float NowPosition = default(float);
 				if (ScrMouseDistanceY != 0) {
-					NowPosition = FloorScr.transform.localPosition.y;
 					if (ScrMouseSpeedPos != 0) {
 						nmove = ScrMouseSpeedPos / 1.5f;
 						if (ScrMouseSpeedPos > 0) {
@@ -1088,10 +1081,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 	
 	public virtual void FC_StorageScrollPointMove ()
 	{
-		Int32 i = default(Int32);
-		float NowPosition = default(float);
 		if (ScrSrgMouseDistanceY != 0) {
-			NowPosition = StorageScr.transform.localPosition.y;
 			float newY = ScrSrgMouseYon[0];
 			UnityEngine.Vector3 pos = StorageScr.transform.localPosition;
 			pos.y = newY;
