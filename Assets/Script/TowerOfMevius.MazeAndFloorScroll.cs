@@ -18,7 +18,6 @@ public partial class TowerOfMevius : MonoBehaviour {
 		Int32 Na;
 		string nnnn;
 		Int32 Out;
-		string MyAll;
 		Int32 iii;
 		Int32 Mr;
 		Int32 Rus;
@@ -173,7 +172,6 @@ public partial class TowerOfMevius : MonoBehaviour {
 			ii = (Int32)(System.Convert.ChangeType(nn, typeof(Int32)));
 			nmx = MyMax;
 			nnnn = MyStr;
-			MyAll = MyStr;
 			p = MazeBlockData[i, ii - 1];
 			pp = MazeBlockData[i, ii + 1];
 			Mr = MazeBlockData[i + 1, ii];
