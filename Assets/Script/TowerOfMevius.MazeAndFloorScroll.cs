@@ -995,12 +995,12 @@ public partial class TowerOfMevius : MonoBehaviour {
 	public virtual void FC_FloorNodeColorChange ()
 	{
 		Int32 i = default(Int32);
-		Int32 FNotoNomarl = default(Int32);
+		Int32 NodeFloorNo = default(Int32);
 		i = 0;
 		while (i <= 7) {
-			FNotoNomarl = FloorNodeNo[i];
-			if (FNotoNomarl > 0 && FNotoNomarl <= MaxFloor) {
-				if (CompleteFloor[FNotoNomarl] > 0) {
+			NodeFloorNo = FloorNodeNo[i];
+			if (NodeFloorNo > 0 && NodeFloorNo <= MaxFloor) {
+				if (CompleteFloor[NodeFloorNo] > 0) {
 					FloorNodeImage[i].color = new UnityEngine.Color32(0, 111, 48, 255);
 					textFloorNode[i].color = new UnityEngine.Color32(65, 206, 41, 255);
 				}
@@ -1008,7 +1008,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 					FloorNodeImage[i].color = new UnityEngine.Color32(116, 116, 116, 255);
 					textFloorNode[i].color = new UnityEngine.Color32(128, 128, 128, 255);
 				}
-				if (FNotoNomarl == ScrSelectFloorNo) {
+				if (NodeFloorNo == ScrSelectFloorNo) {
 					FloorNodeImage[i].color = new UnityEngine.Color32(255, 255, 0, 170);
 					textFloorNode[i].color = new UnityEngine.Color32(247, 255, 199, 255);
 				}
