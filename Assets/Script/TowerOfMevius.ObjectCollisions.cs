@@ -7,7 +7,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 	{
 		string strChatMessage = "";
 		string AddItem = "";
-		string AddItemQt = "";
+		string StrCrystalNo = "";
 		int RndQt = 0;
 		string StrRndQt = "";
 		float ChatInterval = 0.1f;
@@ -116,8 +116,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 				FC_DQText2( 1, strChatMessage, 3.0f );//Show
 				PlayerQt += RndQt;
 				FC_PlayerStatusMax();
-				AddItemQt = ""+CrystalCollisionNo;
-				FC_ObjectDelete( "TowerMap/CreateFloor/FloorItems/crystal--"+AddItemQt, 0.0f );
+				StrCrystalNo = ""+CrystalCollisionNo;
+				FC_ObjectDelete( "TowerMap/CreateFloor/FloorItems/crystal--"+StrCrystalNo, 0.0f );
 			}
 			else if ( ObjectPlayerCollisionOn == 8 && FloorEndFlag == 0 )//Jump
 			{
