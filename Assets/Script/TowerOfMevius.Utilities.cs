@@ -12,16 +12,16 @@ public partial class TowerOfMevius : MonoBehaviour
 	{
 		float num = FNF_CameraConSys_Target.transform.position.x + FN_CameraPointCorrectX;
 		Vector3 position = FNF_CameraConSys_CameraPoint.transform.position;
-		float num2 = (position.x = num);
-		Vector3 vector2 = (FNF_CameraConSys_CameraPoint.transform.position = position);
+		position.x = num;
+		FNF_CameraConSys_CameraPoint.transform.position = position;
 		float num3 = FNF_CameraConSys_Target.transform.position.y + FN_CameraPointCorrectY;
 		Vector3 position2 = FNF_CameraConSys_CameraPoint.transform.position;
-		float num4 = (position2.y = num3);
-		Vector3 vector4 = (FNF_CameraConSys_CameraPoint.transform.position = position2);
+		position2.y = num3;
+		FNF_CameraConSys_CameraPoint.transform.position = position2;
 		float num5 = FNF_CameraConSys_Target.transform.position.z + FN_CameraPointCorrectZ;
 		Vector3 position3 = FNF_CameraConSys_CameraPoint.transform.position;
-		float num6 = (position3.z = num5);
-		Vector3 vector6 = (FNF_CameraConSys_CameraPoint.transform.position = position3);
+		position3.z = num5;
+		FNF_CameraConSys_CameraPoint.transform.position = position3;
 		float num7 = FNF_CameraConSys_Target.transform.eulerAngles.y;
 		int num8 = -1;
 		float num9 = default(float);
@@ -217,43 +217,43 @@ public partial class TowerOfMevius : MonoBehaviour
 		{
 			float num = fnMovePos;
 			Vector3 position = transform.position;
-			float num2 = (position.x = num);
-			Vector3 vector2 = (transform.position = position);
+			position.x = num;
+			transform.position = position;
 		}
 		else if (fnCommand == "pos.y")
 		{
 			float num3 = fnMovePos;
 			Vector3 position2 = transform.position;
-			float num4 = (position2.y = num3);
-			Vector3 vector4 = (transform.position = position2);
+			position2.y = num3;
+			transform.position = position2;
 		}
 		else if (fnCommand == "pos.z")
 		{
 			float num5 = fnMovePos;
 			Vector3 position3 = transform.position;
-			float num6 = (position3.z = num5);
-			Vector3 vector6 = (transform.position = position3);
+			position3.z = num5;
+			transform.position = position3;
 		}
 		else if (fnCommand == "move.x")
 		{
 			float num7 = transform.position.x + fnMovePos;
 			Vector3 position4 = transform.position;
-			float num8 = (position4.x = num7);
-			Vector3 vector8 = (transform.position = position4);
+			position4.x = num7;
+			transform.position = position4;
 		}
 		else if (fnCommand == "move.y")
 		{
 			float num9 = transform.position.y + fnMovePos;
 			Vector3 position5 = transform.position;
-			float num10 = (position5.y = num9);
-			Vector3 vector10 = (transform.position = position5);
+			position5.y = num9;
+			transform.position = position5;
 		}
 		else if (fnCommand == "move.z")
 		{
 			float num11 = transform.position.z + fnMovePos;
 			Vector3 position6 = transform.position;
-			float num12 = (position6.z = num11);
-			Vector3 vector12 = (transform.position = position6);
+			position6.z = num11;
+			transform.position = position6;
 		}
 	}
 
@@ -500,14 +500,14 @@ public partial class TowerOfMevius : MonoBehaviour
 		{
 			float num = fnPosX;
 			Vector3 localPosition = transform.localPosition;
-			float num2 = (localPosition.x = num);
-			Vector3 vector2 = (transform.localPosition = localPosition);
+			localPosition.x = num;
+			transform.localPosition = localPosition;
 			return;
 		}
 		int num3 = -700;
 		Vector3 localPosition2 = transform.localPosition;
-		float num4 = (localPosition2.x = num3);
-		Vector3 vector3 = (transform.localPosition = localPosition2);
+		localPosition2.x = num3;
+		transform.localPosition = localPosition2;
 	}
 
 	public virtual void FC_UIImageDisplay(string fnCommand, string fnFiles)
