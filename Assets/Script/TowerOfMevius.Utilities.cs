@@ -24,12 +24,9 @@ public partial class TowerOfMevius : MonoBehaviour
 		FNF_CameraConSys_CameraPoint.transform.position = position3;
 		float num7 = FNF_CameraConSys_Target.transform.eulerAngles.y;
 		int num8 = -1;
-		float num9 = default(float);
-		num9 = 0f;
-		int num10 = default(int);
-		num10 = 1;
-		float num11 = default(float);
-		num11 = (float)num8 * num7 / 57.325f + FNF_BaseAngle;
+		float num9 = 0f;
+		int num10 = 1;
+		float num11 = num8 * num7 / 57.325f + FNF_BaseAngle;
 		if (!(num11 <= 6.28f))
 		{
 			num11 -= 6.28f;
@@ -65,10 +62,9 @@ public partial class TowerOfMevius : MonoBehaviour
 		float y = FNF_CameraConSys_CameraPoint.transform.position.y + Mathf.Tan(FNF_BaseAngleY) * 1f * num13;
 		float z = FNF_CameraConSys_CameraPoint.transform.position.z + Mathf.Sin(num11) * 1f * num13;
 		FNF_CameraConSys_CameraArrow.transform.position = new Vector3(x, y, z);
-		num11 += num9 * 0.01f * (float)num10;
+		num11 += num9 * 0.01f * num10;
 		FNF_CameraConSys_CameraArrow.transform.RotateAround(FNF_CameraConSys_Target.transform.position, Vector3.up, num9 * 0.01f * Time.deltaTime);
-		float num14 = default(float);
-		num14 = 0.1f;
+		float num14 = 0.1f;
 		if (FPSmode == "HighSpeed")
 		{
 			num14 = 0.1f;
@@ -99,12 +95,12 @@ public partial class TowerOfMevius : MonoBehaviour
 
 	public virtual float FC_MsInfo(string instruction)
 	{
-		int num = 0;
-		int num2 = 0;
+		int mouseX = 0;
+		int mouseY = 0;
 		if (instruction == "x")
 		{
-			num = (int)Input.mousePosition.x;
-			return num;
+			mouseX = (int)Input.mousePosition.x;
+			return mouseX;
 		}
 		if (!(instruction == "y"))
 		{
@@ -112,39 +108,33 @@ public partial class TowerOfMevius : MonoBehaviour
 			{
 				return 0f;
 			}
-			num = (int)Input.mousePosition.x;
-			num2 = (int)Input.mousePosition.y;
-			int centerX = default(int);
-			int centerY = default(int);
-			centerX = Screen.width / 2;
-			centerY = Screen.height / 2;
-			float num3 = Mathf.Sqrt(Mathf.Pow(num - centerX, 2f) + Mathf.Pow(num2 - centerY, 2f));
-			return num3;
+			mouseX = (int)Input.mousePosition.x;
+			mouseY = (int)Input.mousePosition.y;
+			int centerX = Screen.width / 2;
+			int centerY = Screen.height / 2;
+			return Mathf.Sqrt(Mathf.Pow(mouseX - centerX, 2f) + Mathf.Pow(mouseY - centerY, 2f));
 		}
-		num2 = (int)Input.mousePosition.y;
-		return num2;
+		mouseY = (int)Input.mousePosition.y;
+		return mouseY;
 	}
 
 	public virtual int FC_InKey(string fnTargetkey, int keyType)
 	{
-		bool flag = true;
-		bool flag2 = default(bool);
-		flag2 = false;
-		int num = default(int);
-		num = 0;
+		bool pressed = false;
+		int num = 0;
 		if (keyType == 0)
 		{
-			flag2 = Input.GetKeyUp(fnTargetkey);
+			pressed = Input.GetKeyUp(fnTargetkey);
 		}
 		else if (keyType == 1)
 		{
-			flag2 = Input.GetKeyDown(fnTargetkey);
+			pressed = Input.GetKeyDown(fnTargetkey);
 		}
 		else if (keyType == 2)
 		{
-			flag2 = Input.GetKey(fnTargetkey);
+			pressed = Input.GetKey(fnTargetkey);
 		}
-		if (flag2 == flag)
+		if (pressed)
 		{
 			num = 1;
 		}
