@@ -185,24 +185,20 @@ public partial class TowerOfMevius : MonoBehaviour
 
 	public virtual void FC_NestleObject(string FNstrA, string FNstrB)
 	{
-		GameObject gameObject = null;
-		gameObject = GameObject.Find(FNstrB) as GameObject;
-		GameObject gameObject2 = null;
-		gameObject2 = GameObject.Find(FNstrA) as GameObject;
-		gameObject2.transform.parent = gameObject.transform;
+		GameObject parent = GameObject.Find(FNstrB);
+		GameObject child = GameObject.Find(FNstrA);
+		child.transform.parent = parent.transform;
 	}
 
 	public virtual void FC_DetachObject(string FNstrA)
 	{
-		GameObject gameObject = null;
-		gameObject = GameObject.Find(FNstrA) as GameObject;
+		GameObject gameObject = GameObject.Find(FNstrA);
 		gameObject.transform.parent = null;
 	}
 
 	public virtual void FC_ObjectTransform(string fnCommand, string fnObjName, float fnMovePos)
 	{
-		Transform transform = null;
-		transform = GameObject.Find(fnObjName).GetComponent(typeof(Transform)) as Transform;
+		Transform transform = GameObject.Find(fnObjName).GetComponent(typeof(Transform)) as Transform;
 		if (fnCommand == "pos.x")
 		{
 			float num = fnMovePos;
@@ -261,8 +257,7 @@ public partial class TowerOfMevius : MonoBehaviour
 
 	public virtual void FC_ObjectRenderer(string fnCommand, string fnObjName)
 	{
-		GameObject gameObject = null;
-		gameObject = GameObject.Find(fnObjName);
+		GameObject gameObject = GameObject.Find(fnObjName);
 		if (fnCommand == "hide")
 		{
 			gameObject.renderer.enabled = false;
@@ -277,23 +272,17 @@ public partial class TowerOfMevius : MonoBehaviour
 	{
 		if (GameObject.Find(fnObjName) != null)
 		{
-			GameObject gameObject = null;
-			gameObject = GameObject.Find(fnObjName);
+			GameObject gameObject = GameObject.Find(fnObjName);
 			UnityEngine.Object.Destroy(gameObject, fnTime);
 		}
 	}
 
 	public virtual string FC_StringValueZero(int valA, int keta)
 	{
-		int num = default(int);
-		num = 0;
-		int num2 = default(int);
-		num2 = 0;
-		string text = default(string);
-		text = string.Empty;
-		string text2 = default(string);
-		text2 = string.Empty;
-		text2 = RuntimeServices.op_Addition(string.Empty, valA);
+		int num = 0;
+		int num2 = 0;
+		string text = string.Empty;
+		string text2 = RuntimeServices.op_Addition(string.Empty, valA);
 		num2 = text2.Length;
 		string result;
 		if (num2 >= keta)
@@ -361,9 +350,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		FNDQTextBase = fnString;
 		FNDQTextCount = FNDQTextBase.Length;
 		FNDQTextCloseTime = 99f;
-		int num = default(int);
-		num = 0;
-		num = 0;
+		int num = 0;
 		while (num < FNDQTextCount)
 		{
 			FNDQStr[num] = FNDQTextBase.Substring(num, 1);
@@ -380,9 +367,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		FNDQTextBase = fnString;
 		FNDQTextCount = FNDQTextBase.Length;
 		FNDQTextCloseTime = fnCloseTime;
-		int num = default(int);
-		num = 0;
-		num = 0;
+		int num = 0;
 		while (num < FNDQTextCount)
 		{
 			FNDQStr[num] = FNDQTextBase.Substring(num, 1);
@@ -401,9 +386,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		FNDQTextSEbyte = 0;
 		FNDQTextCount = FNDQTextBase.Length;
 		FNDQTextCloseTime = 99f;
-		int num = default(int);
-		num = 0;
-		num = 0;
+		int num = 0;
 		while (num < FNDQTextCount)
 		{
 			FNDQStr[num] = FNDQTextBase.Substring(num, 1);
@@ -477,15 +460,12 @@ public partial class TowerOfMevius : MonoBehaviour
 
 	public virtual int FC_DistanceCalculation(int fnAposX, int fnAposY, int fnBposX, int fnBposY)
 	{
-		int num = default(int);
-		num = (int)Mathf.Sqrt((fnAposX - fnBposX) * (fnAposX - fnBposX) + (fnAposY - fnBposY) * (fnAposY - fnBposY));
-		return num;
+		return (int)Mathf.Sqrt((fnAposX - fnBposX) * (fnAposX - fnBposX) + (fnAposY - fnBposY) * (fnAposY - fnBposY));
 	}
 
 	public virtual void FC_UIObjTransformX(string fnCommand, string fnFiles, float fnPosX)
 	{
-		Transform transform = null;
-		transform = GameObject.Find(fnFiles).GetComponent(typeof(Transform)) as Transform;
+		Transform transform = GameObject.Find(fnFiles).GetComponent(typeof(Transform)) as Transform;
 		if (fnCommand == "show")
 		{
 			float num = fnPosX;
@@ -502,15 +482,13 @@ public partial class TowerOfMevius : MonoBehaviour
 
 	public virtual void FC_UIImageDisplay(string fnCommand, string fnFiles)
 	{
-		Image image = null;
-		image = GameObject.Find(fnFiles).GetComponent("Image") as Image;
+		Image image = GameObject.Find(fnFiles).GetComponent("Image") as Image;
 		image.enabled = fnCommand == "show";
 	}
 
 	public virtual void FC_UITextDisplay(string fnCommand, string fnFiles, string fnText)
 	{
-		Text text = null;
-		text = GameObject.Find(fnFiles).GetComponent("Text") as Text;
+		Text text = GameObject.Find(fnFiles).GetComponent("Text") as Text;
 		if (fnCommand == "show")
 		{
 			text.text = fnText;
