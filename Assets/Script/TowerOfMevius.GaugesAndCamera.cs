@@ -209,8 +209,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 
 	public virtual void FC_HpGauge(string fnCommand) {
 		if( fnCommand == "update") {
-			fnPlayerGaugeHp = (float)PlayerHp;
-			fnPlayerGaugeHpMax = (float)PlayerHpMax;
+			fnPlayerGaugeHp = PlayerHp;
+			fnPlayerGaugeHpMax = PlayerHpMax;
 			fnPlayerGaugeHpScale = fnPlayerGaugeHp / fnPlayerGaugeHpMax;
 			if( !(fnPlayerGaugeHpScale >= 0)) fnPlayerGaugeHpScale = 0;
 			else if( !(fnPlayerGaugeHpScale <= 1.0f)) fnPlayerGaugeHpScale = 1.0f;
@@ -236,8 +236,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 
 	public virtual void FC_MonsterHpGauge( string fnCommand, int fnMonsNo) {
 		if( fnCommand == "update") {
-			fnMonsterGaugeHp = (float)MonsterHp[fnMonsNo];
-			fnMonsterGaugeHpMax = (float)MonsterHpMax[fnMonsNo];
+			fnMonsterGaugeHp = MonsterHp[fnMonsNo];
+			fnMonsterGaugeHpMax = MonsterHpMax[fnMonsNo];
 			fnMonsterGaugeHpScale = fnMonsterGaugeHp / fnMonsterGaugeHpMax;
 			if( !(fnMonsterGaugeHpScale >= 0)) fnMonsterGaugeHpScale = 0;
 			else if( !(fnMonsterGaugeHpScale <= 1.0f)) fnMonsterGaugeHpScale = 1.0f;
@@ -277,8 +277,8 @@ public partial class TowerOfMevius : MonoBehaviour {
 				fnExpGaugeS = 0;
 				fnExpGaugeMax = 0;
 				f_playerGaugeScale = 0;
-				fnExpGaugeS = (float)PlayerExp;
-				fnExpGaugeMax = (float)PlayerExpMax;
+				fnExpGaugeS = PlayerExp;
+				fnExpGaugeMax = PlayerExpMax;
 				f_playerGaugeScale = fnExpGaugeS / fnExpGaugeMax;
 				if( !(f_playerGaugeScale >= 0)) f_playerGaugeScale = 0;
 				else if( !(f_playerGaugeScale <= 1.0f)) f_playerGaugeScale = 1.0f;
