@@ -85,7 +85,7 @@ using System;
 			textStatusPlayerHp.text = "HP";
 			textStatusPlayerHpValue.text = string.Empty + PlayerHp + "/" + PlayerHpMax;
 
-			PlayerStatusValue = System.Convert.ToSingle (PlayerHpMax);
+			PlayerStatusValue = PlayerHpMax;
 			MaxValue = 9999;
 			statusvalue = PlayerStatusValue / MaxValue;
 
@@ -97,7 +97,7 @@ using System;
 				as UnityEngine.UI.Image).enabled= true;
 
 
-			PlayerStatusValue = System.Convert.ToSingle (PlayerHp);
+			PlayerStatusValue = PlayerHp;
 			MaxValue = 9999;
 			statusvalue = PlayerStatusValue / MaxValue;
 			HpGaugeValue = statusvalue;
@@ -113,7 +113,7 @@ using System;
 			statuswep = PlayerAttack + WeponAttack;
 			textStatusPlayerAtValue.text = string.Empty + PlayerAttack + "/" + statuswep;
 
-			PlayerStatusValue = System.Convert.ToSingle ( statuswep );
+			PlayerStatusValue = statuswep;
 			MaxValue = 500;
 			statusvalue = PlayerStatusValue / MaxValue;
 
@@ -126,7 +126,7 @@ using System;
 				as UnityEngine.UI.Image).enabled= true;
 
 
-			PlayerStatusValue = System.Convert.ToSingle (PlayerAttack);
+			PlayerStatusValue = PlayerAttack;
 			MaxValue = 500;
 			statusvalue = PlayerStatusValue / MaxValue;
 
@@ -144,7 +144,7 @@ using System;
 			statuswep = PlayerDefense + WeponDefense;
 			textStatusPlayerDfValue.text = string.Empty + PlayerDefense + "/" + statuswep;
 
-			PlayerStatusValue = System.Convert.ToSingle (statuswep);
+			PlayerStatusValue = statuswep;
 			MaxValue = 150;
 			statusvalue = PlayerStatusValue / MaxValue;
 
@@ -156,7 +156,7 @@ using System;
 			( StatusEquipDfGauge.GetComponent(typeof(UnityEngine.UI.Image))
 				as UnityEngine.UI.Image).enabled= true;
 
-			PlayerStatusValue = System.Convert.ToSingle ( PlayerDefense );
+			PlayerStatusValue = PlayerDefense;
 			MaxValue = 150;
 			statusvalue = PlayerStatusValue / MaxValue;
 
@@ -174,7 +174,7 @@ using System;
 			speed = PlayerSpeed + BootsSpeed;
 			textStatusPlayerSpValue.text = string.Empty + PlayerSpeed + "/" + speed;
 
-			PlayerStatusValue = System.Convert.ToSingle ( speed - 14.5f );
+			PlayerStatusValue = speed - 14.5f;
 			MaxValue = 10.5f;
 			statusvalue = PlayerStatusValue / MaxValue;
 
@@ -187,7 +187,7 @@ using System;
 				as UnityEngine.UI.Image).enabled= true;
 
 
-			PlayerStatusValue = System.Convert.ToSingle (PlayerSpeed - 14.5f );
+			PlayerStatusValue = PlayerSpeed - 14.5f;
 			MaxValue = 10.5f;
 			statusvalue = PlayerStatusValue / MaxValue;
 
