@@ -274,9 +274,6 @@ public partial class TowerOfMevius : MonoBehaviour {
 				this.ExpGaugeBase.transform.localScale = new Vector3(1, this.ExpGaugeBase.transform.localScale.y, this.ExpGaugeBase.transform.localScale.z);
 				this.ExpGaugeBase.transform.localScale = new Vector3(this.ExpGaugeBase.transform.localScale.x, 1, this.ExpGaugeBase.transform.localScale.z);
 				this.ExpGaugeBase.transform.localScale = new Vector3(this.ExpGaugeBase.transform.localScale.x, this.ExpGaugeBase.transform.localScale.y, 1);
-				fnExpGaugeS = 0;
-				fnExpGaugeMax = 0;
-				f_playerGaugeScale = 0;
 				fnExpGaugeS = PlayerExp;
 				fnExpGaugeMax = PlayerExpMax;
 				f_playerGaugeScale = fnExpGaugeS / fnExpGaugeMax;
