@@ -388,12 +388,9 @@ using System;
 	}
 	public virtual void FC_TresureMenuPanel( string fnCommand ) {
 
-	int TrMenuNo;
 	string TresureOpenMenuPanel = null;
 
 		if( fnCommand == "show" ){
-			TrMenuNo = 0;
-			TresureOpenMenuPanel = "";
 			TresureOpenMenuPanel = "Canvas/SophieShop/TresureOpenMenu";
 			FC_UIImageDisplay( fnCommand, TresureOpenMenuPanel );
 			FC_UITextDisplay( fnCommand, TresureOpenMenuPanel + "/textOpenMenu", LanguageData[110] );
@@ -402,15 +399,12 @@ using System;
 			TresureOpenMenuBtnSilver.enabled = true;
 			TresureOpenMenuBtnGolden.enabled = true;
 
-			TresureOpenMenuPanel = "";
 			TresureOpenMenuPanel = "Canvas/SophieShop/TresureOpenMenu/btnCloseTresureMenu";
 			FC_UIImageDisplay( fnCommand, TresureOpenMenuPanel );
 			FC_UITextDisplay( fnCommand, TresureOpenMenuPanel + "/textCloseTresureMenuButton", LanguageData[111] );
 
 
 		} else if( fnCommand == "hide" ) {
-			TrMenuNo = 0;
-			TresureOpenMenuPanel = "";
 			TresureOpenMenuPanel = "Canvas/SophieShop/TresureOpenMenu";
 			FC_UIImageDisplay( fnCommand, TresureOpenMenuPanel );
 			FC_UITextDisplay( fnCommand, TresureOpenMenuPanel + "/textOpenMenu", string.Empty );
@@ -425,7 +419,6 @@ using System;
 			TresureOpenMenuBtnGolden.enabled = false;
 			textTresureOpenMenuGolden.text = string.Empty;
 
-			TresureOpenMenuPanel = "";
 			TresureOpenMenuPanel = "Canvas/SophieShop/TresureOpenMenu/btnCloseTresureMenu";
 			FC_UIImageDisplay( fnCommand, TresureOpenMenuPanel );
 			FC_UITextDisplay( fnCommand, TresureOpenMenuPanel + "/textCloseTresureMenuButton", string.Empty );
@@ -458,7 +451,6 @@ using System;
 				textStorageNodePieces[ SNodeNo ].text = string.Empty;
 			}
 
-			ScrollBasePanel = "";
 			ScrollBasePanel = "Canvas/SophieShop/StorageList/StorageSelectImage";
 			FC_UIImageDisplay( fnCommand, ScrollBasePanel );
 			FC_UIImageDisplay( fnCommand, ScrollBasePanel + "/ItemUseButton" );
@@ -495,7 +487,6 @@ using System;
 			textItemWepB.text = string.Empty;
 
 
-			ScrollBasePanel = "";
 			ScrollBasePanel = "Canvas/SophieShop/StorageList/StorageSelectImage";
 			FC_UIImageDisplay( fnCommand, ScrollBasePanel );
 			FC_UIImageDisplay( fnCommand, ScrollBasePanel + "/ItemUseButton" );
