@@ -26,14 +26,14 @@ public partial class TowerOfMevius : MonoBehaviour
 		int num8 = -1;
 		float num9 = 0f;
 		int num10 = 1;
-		float num11 = num8 * num7 / 57.325f + FNF_BaseAngle;
-		if (!(num11 <= 6.28f))
+		float angle = num8 * num7 / 57.325f + FNF_BaseAngle;
+		if (!(angle <= 6.28f))
 		{
-			num11 -= 6.28f;
+			angle -= 6.28f;
 		}
-		else if (!(num11 >= -6.28f))
+		else if (!(angle >= -6.28f))
 		{
-			num11 += 6.28f;
+			angle += 6.28f;
 		}
 		FNF_CameraConSys_CameraArrow.transform.LookAt(FNF_CameraConSys_Target.transform.position);
 		float num12 = default(float);
@@ -57,28 +57,28 @@ public partial class TowerOfMevius : MonoBehaviour
 		{
 			FN_CameraZoomPos += FN_CameraZoomSpeed * num12;
 		}
-		float num13 = FNF_radius + FN_CameraZoomPos;
-		float x = FNF_CameraConSys_CameraPoint.transform.position.x + Mathf.Cos(num11) * 1f * num13;
-		float y = FNF_CameraConSys_CameraPoint.transform.position.y + Mathf.Tan(FNF_BaseAngleY) * 1f * num13;
-		float z = FNF_CameraConSys_CameraPoint.transform.position.z + Mathf.Sin(num11) * 1f * num13;
+		float distance = FNF_radius + FN_CameraZoomPos;
+		float x = FNF_CameraConSys_CameraPoint.transform.position.x + Mathf.Cos(angle) * 1f * distance;
+		float y = FNF_CameraConSys_CameraPoint.transform.position.y + Mathf.Tan(FNF_BaseAngleY) * 1f * distance;
+		float z = FNF_CameraConSys_CameraPoint.transform.position.z + Mathf.Sin(angle) * 1f * distance;
 		FNF_CameraConSys_CameraArrow.transform.position = new Vector3(x, y, z);
-		num11 += num9 * 0.01f * num10;
+		angle += num9 * 0.01f * num10;
 		FNF_CameraConSys_CameraArrow.transform.RotateAround(FNF_CameraConSys_Target.transform.position, Vector3.up, num9 * 0.01f * Time.deltaTime);
-		float num14 = 0.1f;
+		float followRate = 0.1f;
 		if (FPSmode == "HighSpeed")
 		{
-			num14 = 0.1f;
+			followRate = 0.1f;
 		}
 		else if (FPSmode == "MiddleSpeed")
 		{
-			num14 = 0.2f;
+			followRate = 0.2f;
 		}
 		else if (FPSmode == "LowSpeed")
 		{
-			num14 = 0.3f;
+			followRate = 0.3f;
 		}
-		FNF_CameraConSys_MainCamera.transform.position = Vector3.Lerp(FNF_CameraConSys_MainCamera.transform.position, FNF_CameraConSys_CameraArrow.transform.position, num14);
-		FNF_CameraConSys_MainCamera.transform.rotation = Quaternion.Slerp(FNF_CameraConSys_MainCamera.transform.rotation, Quaternion.LookRotation(FNF_CameraConSys_Target.transform.position - FNF_CameraConSys_MainCamera.transform.position), num14);
+		FNF_CameraConSys_MainCamera.transform.position = Vector3.Lerp(FNF_CameraConSys_MainCamera.transform.position, FNF_CameraConSys_CameraArrow.transform.position, followRate);
+		FNF_CameraConSys_MainCamera.transform.rotation = Quaternion.Slerp(FNF_CameraConSys_MainCamera.transform.rotation, Quaternion.LookRotation(FNF_CameraConSys_Target.transform.position - FNF_CameraConSys_MainCamera.transform.position), followRate);
 	}
 
 	public virtual void FC_CameraConSysZoom(float fnZoom, float fnSpeed)
