@@ -280,25 +280,25 @@ public partial class TowerOfMevius : MonoBehaviour
 	public virtual string FC_StringValueZero(int valA, int keta)
 	{
 		int num = 0;
-		int num2 = 0;
-		string text = string.Empty;
-		string text2 = RuntimeServices.op_Addition(string.Empty, valA);
-		num2 = text2.Length;
+		int length = 0;
+		string zeros = string.Empty;
+		string numberText = RuntimeServices.op_Addition(string.Empty, valA);
+		length = numberText.Length;
 		string result;
-		if (num2 >= keta)
+		if (length >= keta)
 		{
-			result = text2;
+			result = numberText;
 		}
 		else
 		{
-			num = num2;
+			num = length;
 			while (num < keta)
 			{
-				text = RuntimeServices.op_Addition(text, "0");
+				zeros = RuntimeServices.op_Addition(zeros, "0");
 				num++;
 			}
-			text2 = RuntimeServices.op_Addition(text, text2);
-			result = text2;
+			numberText = RuntimeServices.op_Addition(zeros, numberText);
+			result = numberText;
 		}
 		return result;
 	}
