@@ -121,7 +121,7 @@ Text DevelopmentTIME;
  [System.NonSerialized]
  public static int SeSoundListCount = 40;//SEファイルの総数を入力
  [System.NonSerialized]
- public static AudioClip[] SeSoundList = new AudioClip[40];
+ public static AudioClip[] SeSoundList = new AudioClip[SeSoundListCount];
  int SeSoundLoopTime;//ループカウンター
  int SeSoundLoopTimeA;//ループカウンター
 //Voice
