@@ -31,14 +31,14 @@ public partial class TowerOfMevius : MonoBehaviour
 	{
 		if (command == "show")
 		{
-			this.SBAP_AffiliatePanelTransform.localPosition = new Vector3(this.SBAP_AffiliatePanelTransform.localPosition.x, (float) 0, this.SBAP_AffiliatePanelTransform.localPosition.z);
+			this.SBAP_AffiliatePanelTransform.localPosition = new Vector3(this.SBAP_AffiliatePanelTransform.localPosition.x, 0, this.SBAP_AffiliatePanelTransform.localPosition.z);
 			this.SBAP_AffiliatePanelShow = 1;
 			this.SBAP_AffiliatePanelImage.enabled = true;
-			this.SBAP_GetBonusBtnTransform.localPosition = new Vector3(this.SBAP_GetBonusBtnTransform.localPosition.x, (float) 35, this.SBAP_GetBonusBtnTransform.localPosition.z);
+			this.SBAP_GetBonusBtnTransform.localPosition = new Vector3(this.SBAP_GetBonusBtnTransform.localPosition.x, 35, this.SBAP_GetBonusBtnTransform.localPosition.z);
 			this.SBAP_AffiliateBonusImage.enabled = true;
 			this.FC_UIImageDisplay("show", "Canvas/ScreenBoard/AffiliatePanel/GetBonusBtn");
 			this.SBAP_GetBonusText.text = fnBtn1Mes;
-			this.SBAP_GotoReturnBtnTransform.localPosition = new Vector3(this.SBAP_GotoReturnBtnTransform.localPosition.x, (float) -35, this.SBAP_GotoReturnBtnTransform.localPosition.z);
+			this.SBAP_GotoReturnBtnTransform.localPosition = new Vector3(this.SBAP_GotoReturnBtnTransform.localPosition.x, -35, this.SBAP_GotoReturnBtnTransform.localPosition.z);
 			this.FC_UIImageDisplay("show", "Canvas/ScreenBoard/AffiliatePanel/GotoReturnBtn");
 			this.SBAP_GotoReturnText.text = fnBtn2Mes;
 		}
@@ -46,14 +46,14 @@ public partial class TowerOfMevius : MonoBehaviour
 		{
 			if (command == "notshow")
 			{
-				this.SBAP_AffiliatePanelTransform.localPosition = new Vector3(this.SBAP_AffiliatePanelTransform.localPosition.x, (float) 0, this.SBAP_AffiliatePanelTransform.localPosition.z);
+				this.SBAP_AffiliatePanelTransform.localPosition = new Vector3(this.SBAP_AffiliatePanelTransform.localPosition.x, 0, this.SBAP_AffiliatePanelTransform.localPosition.z);
 				this.SBAP_AffiliatePanelShow = 1;
 				this.SBAP_AffiliatePanelImage.enabled = true;
-				this.SBAP_GetBonusBtnTransform.localPosition = new Vector3(this.SBAP_GetBonusBtnTransform.localPosition.x, (float) -500, this.SBAP_GetBonusBtnTransform.localPosition.z);
+				this.SBAP_GetBonusBtnTransform.localPosition = new Vector3(this.SBAP_GetBonusBtnTransform.localPosition.x, -500, this.SBAP_GetBonusBtnTransform.localPosition.z);
 				this.SBAP_AffiliateBonusImage.enabled = false;
 				this.FC_UIImageDisplay("hide", "Canvas/ScreenBoard/AffiliatePanel/GetBonusBtn");
 				this.SBAP_GetBonusText.text = string.Empty;
-				this.SBAP_GotoReturnBtnTransform.localPosition = new Vector3(this.SBAP_GotoReturnBtnTransform.localPosition.x, (float) 0, this.SBAP_GotoReturnBtnTransform.localPosition.z);
+				this.SBAP_GotoReturnBtnTransform.localPosition = new Vector3(this.SBAP_GotoReturnBtnTransform.localPosition.x, 0, this.SBAP_GotoReturnBtnTransform.localPosition.z);
 				this.FC_UIImageDisplay("show", "Canvas/ScreenBoard/AffiliatePanel/GotoReturnBtn");
 				this.SBAP_GotoReturnText.text = fnBtn2Mes;
 			}
@@ -61,14 +61,14 @@ public partial class TowerOfMevius : MonoBehaviour
 			{
 				if (command == "hide")
 				{
-					this.SBAP_AffiliatePanelTransform.localPosition = new Vector3(this.SBAP_AffiliatePanelTransform.localPosition.x, (float) -500, this.SBAP_AffiliatePanelTransform.localPosition.z);
+					this.SBAP_AffiliatePanelTransform.localPosition = new Vector3(this.SBAP_AffiliatePanelTransform.localPosition.x, -500, this.SBAP_AffiliatePanelTransform.localPosition.z);
 					this.SBAP_AffiliatePanelShow = 0;
 					this.SBAP_AffiliatePanelImage.enabled = false;
-					this.SBAP_GetBonusBtnTransform.localPosition = new Vector3(this.SBAP_GetBonusBtnTransform.localPosition.x, (float) 35, this.SBAP_GetBonusBtnTransform.localPosition.z);
+					this.SBAP_GetBonusBtnTransform.localPosition = new Vector3(this.SBAP_GetBonusBtnTransform.localPosition.x, 35, this.SBAP_GetBonusBtnTransform.localPosition.z);
 					this.SBAP_AffiliateBonusImage.enabled = false;
 					this.FC_UIImageDisplay("hide", "Canvas/ScreenBoard/AffiliatePanel/GetBonusBtn");
 					this.SBAP_GetBonusText.text = string.Empty;
-					this.SBAP_GotoReturnBtnTransform.localPosition = new Vector3(this.SBAP_GotoReturnBtnTransform.localPosition.x, (float) -35, this.SBAP_GotoReturnBtnTransform.localPosition.z);
+					this.SBAP_GotoReturnBtnTransform.localPosition = new Vector3(this.SBAP_GotoReturnBtnTransform.localPosition.x, -35, this.SBAP_GotoReturnBtnTransform.localPosition.z);
 					this.FC_UIImageDisplay("hide", "Canvas/ScreenBoard/AffiliatePanel/GotoReturnBtn");
 					this.SBAP_GotoReturnText.text = string.Empty;
 				}
@@ -79,7 +79,7 @@ public partial class TowerOfMevius : MonoBehaviour
 	{
 		if (command == "show")
 		{
-			this.SBTS_TitleScreenTransform.localPosition = new Vector3(this.SBTS_TitleScreenTransform.localPosition.x, (float) 0, this.SBTS_TitleScreenTransform.localPosition.z);
+			this.SBTS_TitleScreenTransform.localPosition = new Vector3(this.SBTS_TitleScreenTransform.localPosition.x, 0, this.SBTS_TitleScreenTransform.localPosition.z);
 			this.SBTS_TitleScreenShow = 1;
 			this.SBTS_TitleScreenImage.enabled = true;
 			this.SBTS_textTomLogo.text = fnTomLogo;
@@ -98,7 +98,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		{
 			if (command == "hide")
 			{
-				this.SBTS_TitleScreenTransform.localPosition = new Vector3(this.SBTS_TitleScreenTransform.localPosition.x, (float) -500, this.SBTS_TitleScreenTransform.localPosition.z);
+				this.SBTS_TitleScreenTransform.localPosition = new Vector3(this.SBTS_TitleScreenTransform.localPosition.x, -500, this.SBTS_TitleScreenTransform.localPosition.z);
 				this.SBTS_TitleScreenShow = 0;
 				this.SBTS_TitleScreenImage.enabled = false;
 				this.SBTS_textTomLogo.text = string.Empty;
@@ -165,12 +165,12 @@ public partial class TowerOfMevius : MonoBehaviour
 			localFloat = (float)0;
 			localFloat0 = (float)0;
 			localFloat1 = (float)0;
-			this.SSminiHpPanel.transform.localPosition = new Vector3(this.SSminiHpPanel.transform.localPosition.x, (float) 105, this.SSminiHpPanel.transform.localPosition.z);
+			this.SSminiHpPanel.transform.localPosition = new Vector3(this.SSminiHpPanel.transform.localPosition.x, 105, this.SSminiHpPanel.transform.localPosition.z);
 			((Image) this.SSminiHpPanel.GetComponent(typeof(Image))).enabled = true;
 			this.textSSminiPlayerMarkLv.text = "Lv.";
 			this.textSSminiPlayerLv.text = RuntimeServices.op_Addition(string.Empty, (object) this.PlayerLv);
 			this.textSSminiPlayerMarkHart.text = "♥";
-			this.SSminiMaxHpGauge.transform.localScale = new Vector3((float) 1, this.SSminiMaxHpGauge.transform.localScale.y, this.SSminiMaxHpGauge.transform.localScale.z);
+			this.SSminiMaxHpGauge.transform.localScale = new Vector3(1, this.SSminiMaxHpGauge.transform.localScale.y, this.SSminiMaxHpGauge.transform.localScale.z);
 			((Image) this.SSminiMaxHpGauge.GetComponent(typeof(Image))).enabled = true;
 			localFloat0 = UnityBuiltins.parseFloat(this.PlayerHpMax);
 			localFloat1 = UnityBuiltins.parseFloat(this.PlayerHp);
@@ -182,7 +182,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		{
 			if (command == "hide")
 			{
-				this.SSminiHpPanel.transform.localPosition = new Vector3(this.SSminiHpPanel.transform.localPosition.x, (float) -500, this.SSminiHpPanel.transform.localPosition.z);
+				this.SSminiHpPanel.transform.localPosition = new Vector3(this.SSminiHpPanel.transform.localPosition.x, -500, this.SSminiHpPanel.transform.localPosition.z);
 				((Image) this.SSminiHpPanel.GetComponent(typeof(Image))).enabled = false;
 				this.textSSminiPlayerLv.text = string.Empty;
 				this.textSSminiPlayerMarkLv.text = string.Empty;
@@ -204,26 +204,26 @@ public partial class TowerOfMevius : MonoBehaviour
 		this.FC_SophieShopStatusMiniPanel(command);
 		if (command == "show")
 		{
-			this.FC_UIObjTransformX(command, "TowerButton", (float) 256);
-			this.FC_UIObjTransformX(command, "CompanionButton", (float) 256);
-			this.FC_UIObjTransformX(command, "BedroomButton", (float) 230);
-			this.FC_UIObjTransformX(command, "StorageButton", (float) 56);
-			this.FC_UIObjTransformX(command, "SophieButton", (float) -194);
-			this.FC_UIObjTransformX(command, "TresureBoxButton", (float) 59);
-			this.FC_UIObjTransformX(command, "BacktoTitleButton", (float) -248);
-			this.FC_UIObjTransformX(command, "BacktoTitleButton", (float) -248);
+			this.FC_UIObjTransformX(command, "TowerButton", 256);
+			this.FC_UIObjTransformX(command, "CompanionButton", 256);
+			this.FC_UIObjTransformX(command, "BedroomButton", 230);
+			this.FC_UIObjTransformX(command, "StorageButton", 56);
+			this.FC_UIObjTransformX(command, "SophieButton", -194);
+			this.FC_UIObjTransformX(command, "TresureBoxButton", 59);
+			this.FC_UIObjTransformX(command, "BacktoTitleButton", -248);
+			this.FC_UIObjTransformX(command, "BacktoTitleButton", -248);
 		}
 		else
 		{
 			if (command == "hide")
 			{
-				this.FC_UIObjTransformX(command, "TowerButton", (float) 0);
-				this.FC_UIObjTransformX(command, "CompanionButton", (float) 0);
-				this.FC_UIObjTransformX(command, "BedroomButton", (float) 0);
-				this.FC_UIObjTransformX(command, "StorageButton", (float) 0);
-				this.FC_UIObjTransformX(command, "SophieButton", (float) 0);
-				this.FC_UIObjTransformX(command, "TresureBoxButton", (float) 0);
-				this.FC_UIObjTransformX(command, "BacktoTitleButton", (float) 0);
+				this.FC_UIObjTransformX(command, "TowerButton", 0);
+				this.FC_UIObjTransformX(command, "CompanionButton", 0);
+				this.FC_UIObjTransformX(command, "BedroomButton", 0);
+				this.FC_UIObjTransformX(command, "StorageButton", 0);
+				this.FC_UIObjTransformX(command, "SophieButton", 0);
+				this.FC_UIObjTransformX(command, "TresureBoxButton", 0);
+				this.FC_UIObjTransformX(command, "BacktoTitleButton", 0);
 			}
 		}
 	}
