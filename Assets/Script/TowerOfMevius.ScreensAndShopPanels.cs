@@ -157,14 +157,8 @@ public partial class TowerOfMevius : MonoBehaviour
 	}
 	public virtual void FC_SophieShopStatusMiniPanel(string command)
 	{
-		float localFloat = default(float);
-		float localFloat0 = default(float);
-		float localFloat1 = default(float);
 		if (command == "show")
 		{
-			localFloat = (float)0;
-			localFloat0 = (float)0;
-			localFloat1 = (float)0;
 			this.SSminiHpPanel.transform.localPosition = new Vector3(this.SSminiHpPanel.transform.localPosition.x, 105, this.SSminiHpPanel.transform.localPosition.z);
 			((Image) this.SSminiHpPanel.GetComponent(typeof(Image))).enabled = true;
 			this.textSSminiPlayerMarkLv.text = "Lv.";
@@ -172,10 +166,7 @@ public partial class TowerOfMevius : MonoBehaviour
 			this.textSSminiPlayerMarkHart.text = "♥";
 			this.SSminiMaxHpGauge.transform.localScale = new Vector3(1, this.SSminiMaxHpGauge.transform.localScale.y, this.SSminiMaxHpGauge.transform.localScale.z);
 			((Image) this.SSminiMaxHpGauge.GetComponent(typeof(Image))).enabled = true;
-			localFloat0 = UnityBuiltins.parseFloat(this.PlayerHpMax);
-			localFloat1 = UnityBuiltins.parseFloat(this.PlayerHp);
-			localFloat = localFloat1 / localFloat0;
-			this.SSminiHpGauge.transform.localScale = new Vector3(localFloat, this.SSminiHpGauge.transform.localScale.y, this.SSminiHpGauge.transform.localScale.z);
+			this.SSminiHpGauge.transform.localScale = new Vector3(UnityBuiltins.parseFloat(this.PlayerHp) / UnityBuiltins.parseFloat(this.PlayerHpMax), this.SSminiHpGauge.transform.localScale.y, this.SSminiHpGauge.transform.localScale.z);
 			((Image) this.SSminiHpGauge.GetComponent(typeof(Image))).enabled = true;
 		}
 		else
