@@ -117,28 +117,28 @@ public partial class TowerOfMevius : MonoBehaviour
 	}
 	public virtual void FC_SophieShopCompanionMenuPanel(string fnCommand, int fnCompanionCost)
 	{
-		string localResult = null;
-		string localResult1 = null;
-		localResult = "Canvas/SophieShop/CompanionMenu";
-		this.FC_UIImageDisplay(fnCommand, localResult);
-		this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/textCompanionMenu"), this.LanguageData[133]);
-		localResult1 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.LanguageData[132], " "), (object) fnCompanionCost), " Qt");
-		this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/textCost"), localResult1);
-		this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/btnLetsTower"));
-		localResult1 = RuntimeServices.op_Addition(this.LanguageData[91], this.LanguageData[92]);
-		this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/btnLetsTower/textLetsTower"), localResult1);
-		this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/btnCloseCompanionMenu"));
-		this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/btnCloseCompanionMenu/textCloseTresureMenuButton"), this.LanguageData[105]);
+		string fnObjName = null;
+		string fnText = null;
+		fnObjName = "Canvas/SophieShop/CompanionMenu";
+		this.FC_UIImageDisplay(fnCommand, fnObjName);
+		this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/textCompanionMenu"), this.LanguageData[133]);
+		fnText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.LanguageData[132], " "), (object) fnCompanionCost), " Qt");
+		this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/textCost"), fnText);
+		this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/btnLetsTower"));
+		fnText = RuntimeServices.op_Addition(this.LanguageData[91], this.LanguageData[92]);
+		this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/btnLetsTower/textLetsTower"), fnText);
+		this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/btnCloseCompanionMenu"));
+		this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/btnCloseCompanionMenu/textCloseTresureMenuButton"), this.LanguageData[105]);
 	}
 	public virtual void FC_SophieShopEtcPanel(string fnCommand)
 	{
-		string localResult = null;
+		string fnObjName = null;
 		if (fnCommand == "show")
 		{
-			localResult = "Canvas/SophieShop/";
-			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "SceneTitle"));
-			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "SceneTitle/textSceneTitle"), this.LanguageData[90]);
-			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "TextBox"));
+			fnObjName = "Canvas/SophieShop/";
+			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "SceneTitle"));
+			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "SceneTitle/textSceneTitle"), this.LanguageData[90]);
+			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "TextBox"));
 			this.QutiePanel.enabled = true;
 			this.textQutie.text = RuntimeServices.op_Addition(this.FC_StringValueComma(this.PlayerQt), " Qt");
 		}
@@ -146,10 +146,10 @@ public partial class TowerOfMevius : MonoBehaviour
 		{
 			if (fnCommand == "hide")
 			{
-				localResult = "Canvas/SophieShop/";
-				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "SceneTitle"));
-				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "SceneTitle/textSceneTitle"), string.Empty);
-				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "TextBox"));
+				fnObjName = "Canvas/SophieShop/";
+				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "SceneTitle"));
+				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "SceneTitle/textSceneTitle"), string.Empty);
+				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "TextBox"));
 				this.QutiePanel.enabled = false;
 				this.textQutie.text = string.Empty;
 			}
@@ -220,40 +220,40 @@ public partial class TowerOfMevius : MonoBehaviour
 	}
 	public virtual void FC_SophieTalkMenuPanel(string fnCommand)
 	{
-		string localResult = null;
+		string fnObjName = null;
 		if (fnCommand == "show")
 		{
-			localResult = "Canvas/SophieShop/SophieTalkMenu";
-			this.FC_UIImageDisplay(fnCommand, localResult);
-			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/textTalkMenu"), this.LanguageData[100]);
-			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuCondition"));
-			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuCondition/textConditionBtn"), this.LanguageData[101]);
-			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuBuy"));
-			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuBuy/textBuyBtn"), this.LanguageData[102]);
-			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuSales"));
-			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuSales/textSalesBtn"), this.LanguageData[103]);
-			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuStatus"));
-			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuStatus/textStatusBtn"), this.LanguageData[104]);
-			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuCloseTalkMenu"));
-			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuCloseTalkMenu/textCloseTalkMenuBtn"), this.LanguageData[105]);
+			fnObjName = "Canvas/SophieShop/SophieTalkMenu";
+			this.FC_UIImageDisplay(fnCommand, fnObjName);
+			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/textTalkMenu"), this.LanguageData[100]);
+			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuCondition"));
+			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuCondition/textConditionBtn"), this.LanguageData[101]);
+			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuBuy"));
+			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuBuy/textBuyBtn"), this.LanguageData[102]);
+			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuSales"));
+			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuSales/textSalesBtn"), this.LanguageData[103]);
+			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuStatus"));
+			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuStatus/textStatusBtn"), this.LanguageData[104]);
+			this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuCloseTalkMenu"));
+			this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuCloseTalkMenu/textCloseTalkMenuBtn"), this.LanguageData[105]);
 		}
 		else
 		{
 			if (fnCommand == "hide")
 			{
-				localResult = "Canvas/SophieShop/SophieTalkMenu";
-				this.FC_UIImageDisplay(fnCommand, localResult);
-				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/textTalkMenu"), string.Empty);
-				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuCondition"));
-				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuCondition/textConditionBtn"), string.Empty);
-				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuBuy"));
-				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuBuy/textBuyBtn"), string.Empty);
-				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuSales"));
-				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuSales/textSalesBtn"), string.Empty);
-				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuStatus"));
-				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuStatus/textStatusBtn"), string.Empty);
-				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuCloseTalkMenu"));
-				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(localResult, "/MenuCloseTalkMenu/textCloseTalkMenuBtn"), string.Empty);
+				fnObjName = "Canvas/SophieShop/SophieTalkMenu";
+				this.FC_UIImageDisplay(fnCommand, fnObjName);
+				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/textTalkMenu"), string.Empty);
+				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuCondition"));
+				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuCondition/textConditionBtn"), string.Empty);
+				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuBuy"));
+				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuBuy/textBuyBtn"), string.Empty);
+				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuSales"));
+				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuSales/textSalesBtn"), string.Empty);
+				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuStatus"));
+				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuStatus/textStatusBtn"), string.Empty);
+				this.FC_UIImageDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuCloseTalkMenu"));
+				this.FC_UITextDisplay(fnCommand, RuntimeServices.op_Addition(fnObjName, "/MenuCloseTalkMenu/textCloseTalkMenuBtn"), string.Empty);
 			}
 		}
 	}
