@@ -724,15 +724,15 @@ public partial class TowerOfMevius : MonoBehaviour {
     public virtual  void  FC_TowerFloorCanvas(){
         System.String fnArrowX;
         System.String fnArrowY;
-        PlayerGridX = (System.Int32)UnityEngine.Mathf.FloorToInt(PlayerPos.transform.position.x);
+        PlayerGridX = UnityEngine.Mathf.FloorToInt(PlayerPos.transform.position.x);
         PlayerGridX /= 200;
-        PlayerGridY = (System.Int32)UnityEngine.Mathf.FloorToInt(PlayerPos.transform.position.z);
+        PlayerGridY = UnityEngine.Mathf.FloorToInt(PlayerPos.transform.position.z);
         PlayerGridY /= 200;
         textPlayerPos.text = "player grid\n" + "x" + PlayerGridX + ",y" + PlayerGridY;
         if(HoldFloorItem[9] == 1 && HoldFloorItem[1] == 0 && FloorEndFlag == 0){
-            FloorKeyGridX = (System.Int32)(UnityEngine.Mathf.FloorToInt(FloorKeyPos.transform.position.x));
+            FloorKeyGridX = UnityEngine.Mathf.FloorToInt(FloorKeyPos.transform.position.x);
             FloorKeyGridX /= 200;
-            FloorKeyGridY = (System.Int32)(UnityEngine.Mathf.FloorToInt(FloorKeyPos.transform.position.z));
+            FloorKeyGridY = UnityEngine.Mathf.FloorToInt(FloorKeyPos.transform.position.z);
             FloorKeyGridY /= 200;
             if(FloorKeyGridX > PlayerGridX + 2){
                 fnArrowX = "←";
@@ -758,9 +758,9 @@ public partial class TowerOfMevius : MonoBehaviour {
                 textCompass.text = LanguageData[75] + " pos\n" + fnArrowX + " " + fnArrowY;
             }
         }
-        DoorGridX = (System.Int32)(UnityEngine.Mathf.FloorToInt(GoalDoorMapChipPos.transform.position.x));
+        DoorGridX = UnityEngine.Mathf.FloorToInt(GoalDoorMapChipPos.transform.position.x);
         DoorGridX /= 200;
-        DoorGridY = (System.Int32)(UnityEngine.Mathf.FloorToInt(GoalDoorMapChipPos.transform.position.z));
+        DoorGridY = UnityEngine.Mathf.FloorToInt(GoalDoorMapChipPos.transform.position.z);
         DoorGridY /= 200;
         if(HoldFloorItem[12] == 0){
             System.Int32 flnRank = default(System.Int32);
