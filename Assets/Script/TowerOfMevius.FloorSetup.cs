@@ -799,28 +799,22 @@ public partial class TowerOfMevius : MonoBehaviour {
         }
     }
     public virtual  void  FC_SetLoadPanel( System.String command, System.String fnLoadText ){
-        System.Int32 fnDis = default(System.Int32);
-        System.Int32 fnDis2 = default(System.Int32);
-        System.Int32 fnDis3 = default(System.Int32);
         if(command == "blackshow"){
-            fnDis=0;
-            SBLP_LoadPanelTransform.localPosition = new Vector3(SBLP_LoadPanelTransform.localPosition.x,fnDis,SBLP_LoadPanelTransform.localPosition.z);
+            SBLP_LoadPanelTransform.localPosition = new Vector3(SBLP_LoadPanelTransform.localPosition.x,0,SBLP_LoadPanelTransform.localPosition.z);
             SBLP_LoadPanelShow=1;
             SBLP_LoadPanelImage.enabled=true;
             SBLP_PasteImage.enabled=false;
             SBLP_LoadText.text= string.Empty;
         }else{
             if(command == "show"){
-                fnDis2=0;
-                SBLP_LoadPanelTransform.localPosition = new Vector3(SBLP_LoadPanelTransform.localPosition.x,fnDis2,SBLP_LoadPanelTransform.localPosition.z);
+                SBLP_LoadPanelTransform.localPosition = new Vector3(SBLP_LoadPanelTransform.localPosition.x,0,SBLP_LoadPanelTransform.localPosition.z);
                 SBLP_LoadPanelShow=1;
                 SBLP_LoadPanelImage.enabled=true;
                 SBLP_PasteImage.enabled=true;
                 SBLP_LoadText.text= fnLoadText;
             }else{
                 if(command == "hide"){
-                    fnDis3=-500;
-                    SBLP_LoadPanelTransform.localPosition = new Vector3(SBLP_LoadPanelTransform.localPosition.x,fnDis3,SBLP_LoadPanelTransform.localPosition.z);
+                    SBLP_LoadPanelTransform.localPosition = new Vector3(SBLP_LoadPanelTransform.localPosition.x,-500,SBLP_LoadPanelTransform.localPosition.z);
                     SBLP_LoadPanelShow=0;
                     SBLP_LoadPanelImage.enabled=false;
                     SBLP_PasteImage.enabled=false;
@@ -830,11 +824,8 @@ public partial class TowerOfMevius : MonoBehaviour {
         }
     }
     public virtual  void  FC_SetBonusPanel( System.String command, System.String fnTitleText, System.String fnItemText ){
-        System.Int32 fnDis = default(System.Int32);
-        System.Int32 fnDis3 = default(System.Int32);
         if(command == "show"){
-            fnDis=0;
-            SBBP_BonusPanelTransform.localPosition = new Vector3(SBBP_BonusPanelTransform.localPosition.x,fnDis,SBBP_BonusPanelTransform.localPosition.z);
+            SBBP_BonusPanelTransform.localPosition = new Vector3(SBBP_BonusPanelTransform.localPosition.x,0,SBBP_BonusPanelTransform.localPosition.z);
             SBBP_BonusPanelShow=1;
             SBBP_BonusPanelImage.enabled=true;
             SBBP_PasteBonusImage.enabled=true;
@@ -844,8 +835,7 @@ public partial class TowerOfMevius : MonoBehaviour {
             SBBP_BonusItemText.text= fnItemText;
         }else{
             if(command == "hide"){
-                fnDis3=-500;
-                SBBP_BonusPanelTransform.localPosition = new Vector3(SBBP_BonusPanelTransform.localPosition.x,fnDis3,SBBP_BonusPanelTransform.localPosition.z);
+                SBBP_BonusPanelTransform.localPosition = new Vector3(SBBP_BonusPanelTransform.localPosition.x,-500,SBBP_BonusPanelTransform.localPosition.z);
                 SBBP_BonusPanelShow=0;
                 SBBP_BonusPanelImage.enabled=false;
                 SBBP_PasteBonusImage.enabled=false;
