@@ -763,9 +763,9 @@ public partial class TowerOfMevius : MonoBehaviour {
         DoorGridY = UnityEngine.Mathf.FloorToInt(GoalDoorMapChipPos.transform.position.z);
         DoorGridY /= 200;
         if(HoldFloorItem[12] == 0){
-            System.Int32 flnRank = default(System.Int32);
-            flnRank = FC_DistanceCalculation(PlayerGridX, PlayerGridY, DoorGridX, DoorGridY);
-            if(flnRank < 3){
+            System.Int32 fnDoorDistance = default(System.Int32);
+            fnDoorDistance = FC_DistanceCalculation(PlayerGridX, PlayerGridY, DoorGridX, DoorGridY);
+            if(fnDoorDistance < 3){
                 HoldFloorItem[12] = 1;
                 FC_UIImageDisplay("show", "Canvas/TowerMap/TextBox/bbDoor");
                 FC_UIImageDisplay("show", "Canvas/TowerMap/TextBox/bbDoor/bbDoorField");
