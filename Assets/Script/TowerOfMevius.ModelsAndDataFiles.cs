@@ -622,7 +622,6 @@ TextAsset LoadTextObj2 = null;
 	public virtual void FC_LoadFileML_ItemData(){
 
 		TextAsset LoadTextObj;
-		string NameListNo;
 
 		LoadTextObj = Resources.Load( "itemdata" ) as TextAsset;			
 		ItemListData = LoadTextObj.text.Split ("\n"[0]);// 改行ごとに分けて配列に格納
