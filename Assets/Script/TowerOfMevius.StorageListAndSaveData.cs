@@ -109,25 +109,25 @@ public virtual string FC_GetItemTypeCode(string fnTypeNoStr, int fnItemNo) {
 
 		if(fnTypeNoStr == "1") {
 			_status = "☉"; //potion
-			SetTextColor = new Color32((int)(255), (int)(255), (int)(255), (int)(255));	//白　RGBA
+			SetTextColor = new Color32(255, 255, 255, 255);	//白　RGBA
 		} else if(fnTypeNoStr == "2") {
 			_status = "☬"; //armorW
-			SetTextColor = new Color32((int)(0), (int)(255), (int)(175), (int)(255));	//青　RGBA
+			SetTextColor = new Color32(0, 255, 175, 255);	//青　RGBA
 		} else if(fnTypeNoStr == "3") {
 			_status = "☤"; //weponW
-			SetTextColor = new Color32((int)(0), (int)(255), (int)(255), (int)(255));	//シアン　RGBA
+			SetTextColor = new Color32(0, 255, 255, 255);	//シアン　RGBA
 		} else if(fnTypeNoStr == "4") {
 			_status = "♘"; //boots
-			SetTextColor = new Color32((int)(255), (int)(215), (int)(0), (int)(255));	//金　RGBA
+			SetTextColor = new Color32(255, 215, 0, 255);	//金　RGBA
 		} else if(fnTypeNoStr == "5") {
-			SetTextColor = new Color32((int)(255), (int)(190), (int)(190), (int)(255));	//桃　RGBA
+			SetTextColor = new Color32(255, 190, 190, 255);	//桃　RGBA
 			if(fnItemNo >= 1 && fnItemNo <= 3) _status = "☥" ;		//key第１層
 			else if(fnItemNo >= 4 && fnItemNo <= 6) _status = "♔" ;		//key第４層
 			else if(fnItemNo >= 56 && fnItemNo <= 58) _status = "♥" ;		//key最終
 			else _status = "♝" ;		//key その他　合格脳
 		} else if(fnTypeNoStr == "6") {
 			_status = "☄"; //⇗ → key
-			SetTextColor = new Color32((int)(255), (int)(160), (int)(230), (int)(255));	//薄桃　RGBA
+			SetTextColor = new Color32(255, 160, 230, 255);	//薄桃　RGBA
 		}
 		return _status;
 }
@@ -179,28 +179,28 @@ public virtual void FC_StorageNodeColorChange() { //サブ矩形データの編�
 				myNo = StorageNodeNo[i];
 				if(myNo > 0 && myNo <= MaxStorage)
 					if(myNo == ScrSelectStorageNo)	{
-						StorageNodeImage[i].color = new Color32((int)(160), (int)(170), (int)(0), (int)(170));	//黄　RGBA
+						StorageNodeImage[i].color = new Color32(160, 170, 0, 170);	//黄　RGBA
 						_getitemTypeCodeStr = ADstorageItemList(myNo,2);
 						_itemNo = int.Parse(ADstorageItemList(myNo,0));
 						_status = FC_GetItemTypeCode(_getitemTypeCodeStr,_itemNo);
 						if(_getitemTypeCodeStr == "1") {
 							_info = LanguageData[115];		//potion
-							SetTextColor = new Color32((int)(255), (int)(255), (int)(255), (int)(255));	//白　RGBA
+							SetTextColor = new Color32(255, 255, 255, 255);	//白　RGBA
 						} else if(_getitemTypeCodeStr == "2") {
 							_info = LanguageData[116];		//armorW
-							SetTextColor = new Color32((int)(0), (int)(255), (int)(175), (int)(255));	//青　RGBA
+							SetTextColor = new Color32(0, 255, 175, 255);	//青　RGBA
 						} else if(_getitemTypeCodeStr == "3") {
 							_info = LanguageData[117];		//weponW
-							SetTextColor = new Color32((int)(0), (int)(255), (int)(255), (int)(255));	//シアン　RGBA
+							SetTextColor = new Color32(0, 255, 255, 255);	//シアン　RGBA
 						} else if(_getitemTypeCodeStr == "4") {
 							_info = LanguageData[118];		//boots
-							SetTextColor = new Color32((int)(255), (int)(215), (int)(0), (int)(255));	//金　RGBA
+							SetTextColor = new Color32(255, 215, 0, 255);	//金　RGBA
 						} else if(_getitemTypeCodeStr == "5") {
 							_info = LanguageData[119];		//key
-							SetTextColor = new Color32((int)(255), (int)(190), (int)(190), (int)(255));	//桃　RGBA
+							SetTextColor = new Color32(255, 190, 190, 255);	//桃　RGBA
 						} else if(_getitemTypeCodeStr == "6") {
 							_info = LanguageData[120];		//key
-							SetTextColor = new Color32((int)(255), (int)(160), (int)(230), (int)(255));	//薄桃　RGBA
+							SetTextColor = new Color32(255, 160, 230, 255);	//薄桃　RGBA
 						}
 						textItemType.text = _status;
 						textItemType.color = SetTextColor;
@@ -226,20 +226,20 @@ public virtual void FC_StorageNodeColorChange() { //サブ矩形データの編�
 							_tokusei = int.Parse(ADstorageItemList(myNo,3));
 							_tokuseiSa = _tokusei - WeponDefense;
 							if(_tokuseiSa >= 0) {
-								SetTextColor = new Color32((int)(255), (int)(255), (int)(255), (int)(255));	//白　RGBA
+								SetTextColor = new Color32(255, 255, 255, 255);	//白　RGBA
 								_status = "(+" + _tokuseiSa + ")";
 						    } else {
-								SetTextColor = new Color32((int)(255), (int)(80), (int)(80), (int)(255));	//赤　RGBA
+								SetTextColor = new Color32(255, 80, 80, 255);	//赤　RGBA
 								_status = "(" + _tokuseiSa + ")";
 						    }
 						} else if(_getitemTypeCodeStr == "3") {
 							_tokusei = int.Parse(ADstorageItemList(myNo,3));
 							_tokuseiSa = _tokusei - WeponAttack;
 							if(_tokuseiSa >= 0) {
-								SetTextColor = new Color32((int)(255), (int)(255), (int)(255), (int)(255));	//白　RGBA
+								SetTextColor = new Color32(255, 255, 255, 255);	//白　RGBA
 								_status = "(+" + _tokuseiSa + ")";
 						    } else {
-								SetTextColor = new Color32((int)(255), (int)(80), (int)(80), (int)(255));	//赤　RGBA
+								SetTextColor = new Color32(255, 80, 80, 255);	//赤　RGBA
 								_status = "(" + _tokuseiSa + ")";
 						    }
 						} else if(_getitemTypeCodeStr == "4") {
@@ -248,10 +248,10 @@ public virtual void FC_StorageNodeColorChange() { //サブ矩形データの編�
 							_tokusei2 = float.Parse(ADstorageItemList(myNo,3));
 							_tokuseiSa2 = _tokusei2 - BootsSpeed;
 							if(_tokuseiSa2 >= 0) {
-								SetTextColor = new Color32((int)(255), (int)(255), (int)(255), (int)(255));	//白　RGBA
+								SetTextColor = new Color32(255, 255, 255, 255);	//白　RGBA
 								_status = "(+" + _tokuseiSa2 + ")";
 						    } else {
-								SetTextColor = new Color32((int)(255), (int)(80), (int)(80), (int)(255));	//赤　RGBA
+								SetTextColor = new Color32(255, 80, 80, 255);	//赤　RGBA
 								_status = "(" + _tokuseiSa2 + ")";
 						    }
 						} else _status = String.Empty;
@@ -259,7 +259,7 @@ public virtual void FC_StorageNodeColorChange() { //サブ矩形データの編�
 						textItemEqParam.text = _status;
 						textItemEqParam.color = SetTextColor;
 
-				} else StorageNodeImage[i].color = new Color32((int)(28), (int)(28), (int)(28), (int)(255));	//暗灰色　RGBA
+				} else StorageNodeImage[i].color = new Color32(28, 28, 28, 255);	//暗灰色　RGBA
 			}
 		}
 }
