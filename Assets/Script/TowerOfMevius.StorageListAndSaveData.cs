@@ -319,10 +319,10 @@ public virtual string FC_DataSave(string fnType, string fnKey, string fnSaveData
 		_debugLogWrk = String.Empty;
 	    if (fnType == "int") {	//integer
 	    	_intWrk = int.Parse(fnSaveData);
-			PlayerPrefs.SetInt(fnKey, (int)(_intWrk));
+			PlayerPrefs.SetInt(fnKey, _intWrk);
 	    } else if (fnType == "float") {
 	    	_floatWrk = float.Parse(fnSaveData);
-			PlayerPrefs.SetFloat(fnKey, (float)(_floatWrk));
+			PlayerPrefs.SetFloat(fnKey, _floatWrk);
 	    } else if (fnType == "string") {
 			PlayerPrefs.SetString(fnKey, fnSaveData);
 	    }
