@@ -170,9 +170,9 @@ public virtual void FC_StorageNodeColorChange() { //サブ矩形データの編�
 		string _status;
 		string _info = null;
 		string _getitemTypeCodeStr;
-		int _iStart;
-		string _itemFloorStr;
-		string _rankStr;
+		int _rankNo;
+		string _rankStars;
+		string _paramPrefix;
 
 		if(TOMSystemLoading == 5 || TOMSystemLoading == 6) { //TOMStatus
 			for (i = 0; i <= 10; i++) {
@@ -206,20 +206,20 @@ public virtual void FC_StorageNodeColorChange() { //サブ矩形データの編�
 						textItemType.color = SetTextColor;
 						textItemName.text = ADstorageItemList(myNo,1);
 						textItemName.color = SetTextColor;
-						_itemFloorStr = String.Empty;
-						_iStart = int.Parse(ADItemListData(_itemNo,6));
-						if(_iStart == 0) _itemFloorStr = "☆";
+						_rankStars = String.Empty;
+						_rankNo = int.Parse(ADItemListData(_itemNo,6));
+						if(_rankNo == 0) _rankStars = "☆";
 						else
-						for (myInt = 1; myInt <= _iStart; myInt++)
-							_itemFloorStr += "★";
-						textItemRank.text = _itemFloorStr;
+						for (myInt = 1; myInt <= _rankNo; myInt++)
+							_rankStars += "★";
+						textItemRank.text = _rankStars;
 						textItemInfo.text = _info;
 						textItemInfo.color = SetTextColor;
-						if(_getitemTypeCodeStr == "2") _rankStr = "df+";
-						else if(_getitemTypeCodeStr == "3") _rankStr = "at+";
-						else if(_getitemTypeCodeStr == "4") _rankStr = "sp+";
-						else _rankStr = String.Empty;
-						textItemParam.text = _rankStr + ADstorageItemList(myNo,3);
+						if(_getitemTypeCodeStr == "2") _paramPrefix = "df+";
+						else if(_getitemTypeCodeStr == "3") _paramPrefix = "at+";
+						else if(_getitemTypeCodeStr == "4") _paramPrefix = "sp+";
+						else _paramPrefix = String.Empty;
+						textItemParam.text = _paramPrefix + ADstorageItemList(myNo,3);
 						textItemParam.color = SetTextColor;
 
 						if(_getitemTypeCodeStr == "2") {
