@@ -135,10 +135,10 @@ public partial class TowerOfMevius : MonoBehaviour
   }
   public virtual void FC_TowerMapClearObjects()
   {
-    int TrappingNo;
+    int AccNo;
     int OrderNumber;
-    int NowFloor;
-    string MonsterObjName;
+    int BlockX;
+    string PaddedNo;
     FC_FloorTime("hide");
     FC_PlayerModel("delete");
     Vector3 playerAngles = PlayerPos.transform.eulerAngles;
@@ -174,10 +174,10 @@ public partial class TowerOfMevius : MonoBehaviour
     }
     for (OrderNumber = 0; OrderNumber < 8; OrderNumber++)
     {
-      for (NowFloor = 0; NowFloor < 8; NowFloor++)
+      for (BlockX = 0; BlockX < 8; BlockX++)
       {
-        MazeBlockData[NowFloor, OrderNumber] = 0;
-        if (OrderNumber == 0 || NowFloor == 0 || OrderNumber == 7 || NowFloor == 7) MazeBlockData[NowFloor, OrderNumber] = 99;
+        MazeBlockData[BlockX, OrderNumber] = 0;
+        if (OrderNumber == 0 || BlockX == 0 || OrderNumber == 7 || BlockX == 7) MazeBlockData[BlockX, OrderNumber] = 99;
       }
     }
     FloorKeyPos.renderer.enabled = false;
@@ -206,8 +206,8 @@ public partial class TowerOfMevius : MonoBehaviour
     {
       if (OrderNumber <= TowerTrapMax)
       {
-        MonsterObjName = FC_StringValueZero(OrderNumber, 2);
-        FC_ObjectDelete("TowerMap/CreateFloor/FloorTraps/floortrap" + MonsterObjName, 0);
+        PaddedNo = FC_StringValueZero(OrderNumber, 2);
+        FC_ObjectDelete("TowerMap/CreateFloor/FloorTraps/floortrap" + PaddedNo, 0);
       }
       TrapMoveY[OrderNumber] = 0;
       TrapZeroStopCount[OrderNumber] = 0;
@@ -218,10 +218,10 @@ public partial class TowerOfMevius : MonoBehaviour
     }
     TowerTrapMax = 0;
     TrapDamageCount = 0;
-    for (TrappingNo = 0; TrappingNo <= fnFloorAccAll; TrappingNo++)
+    for (AccNo = 0; AccNo <= fnFloorAccAll; AccNo++)
     {
-      MonsterObjName = FC_StringValueZero(TrappingNo, 4);
-      FC_ObjectDelete("TowerMap/CreateFloor/FloorAcc/floorAcce" + MonsterObjName, 0);
+      PaddedNo = FC_StringValueZero(AccNo, 4);
+      FC_ObjectDelete("TowerMap/CreateFloor/FloorAcc/floorAcce" + PaddedNo, 0);
     }
     for (OrderNumber = 0; OrderNumber < 5; OrderNumber++)
     {
