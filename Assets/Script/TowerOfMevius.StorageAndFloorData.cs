@@ -28,8 +28,7 @@ public partial class TowerOfMevius : MonoBehaviour
       }
     }
     fnHitNames[fnNode] += "";
-    int fnListNo = fnOrderNo;
-    fnHitNames[fnListNo] = WriteStr;
+    fnHitNames[fnOrderNo] = WriteStr;
     fnTxt = "";
     for (int fnWriteNode = 0; fnWriteNode < StorageItemListMax; fnWriteNode++)
     {
@@ -260,7 +259,7 @@ public partial class TowerOfMevius : MonoBehaviour
     int PartsNo;
     string FloorPartsName;
     string FloorPartsPath;
-    if (command == ("delete"))
+    if (command == "delete")
     {
       for (PartsNo = 0; PartsNo < 8; PartsNo++)
       {
@@ -270,7 +269,7 @@ public partial class TowerOfMevius : MonoBehaviour
     }
     else
     {
-      if (command == ("create"))
+      if (command == "create")
       {
         for (PartsNo = 0; PartsNo < 8; PartsNo++)
         {
