@@ -28,14 +28,14 @@ public class ItemAnimation : MonoBehaviour
 	{
 		if (this.AngSpeed != 0f)
 		{
-			float num = this.transform.eulerAngles.y + this.AngSpeed;
+			float angleY = this.transform.eulerAngles.y + this.AngSpeed;
 			Vector3 eulerAngles = this.transform.eulerAngles;
-			float num2 = eulerAngles.y = num;
-			Vector3 vector = this.transform.eulerAngles = eulerAngles;
+			eulerAngles.y = angleY;
+			this.transform.eulerAngles = eulerAngles;
 		}
 		if (this.PosSpeed != 0f && !(this.Range <= this.PosSpeed))
 		{
-			if (this.posY < (float)this.Range * -1f)
+			if (this.posY < this.Range * -1f)
 			{
 				this.moveDirection = 1;
 				this.posY += this.PosSpeed;
@@ -51,8 +51,8 @@ public class ItemAnimation : MonoBehaviour
 			}
 			float y = this.transform.position.y + this.PosSpeed * (float)this.moveDirection;
 			Vector3 position = this.transform.position;
-			float num3 = position.y = y;
-			Vector3 vector2 = this.transform.position = position;
+			position.y = y;
+			this.transform.position = position;
 		}
 	}
 
