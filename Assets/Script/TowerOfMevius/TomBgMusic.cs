@@ -20,7 +20,6 @@ public class TomBgMusic : MonoBehaviour
 	public virtual void Main()
 	{
 		this.BgmI = 0;
-		this.BgmI = 0;
 		while (this.BgmI < this.BgMusicCountMax)
 		{
 			TowerOfMevius.BgMusicList[this.BgmI] = this.BgMusicFileList[this.BgmI];

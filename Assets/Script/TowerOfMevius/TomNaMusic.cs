@@ -20,7 +20,6 @@ public class TomNaMusic : MonoBehaviour
 	{
 		this.NaMusicCountMax = TowerOfMevius.NaMusicListCount;
 		this.NamI = 0;
-		this.NamI = 0;
 		while (this.NamI < this.NaMusicCountMax)
 		{
 			TowerOfMevius.NaMusicList[this.NamI] = this.NaMusicFileList[this.NamI];

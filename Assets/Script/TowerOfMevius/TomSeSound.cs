@@ -20,7 +20,6 @@ public class TomSeSound : MonoBehaviour
 	{
 		this.SeSoundCountMax = TowerOfMevius.SeSoundListCount;
 		this.SesI = 0;
-		this.SesI = 0;
 		while (this.SesI < this.SeSoundCountMax)
 		{
 			TowerOfMevius.SeSoundList[this.SesI] = this.SeSoundFileList[this.SesI];

@@ -24,7 +24,6 @@ public class TomSeVoice : MonoBehaviour
 	{
 		TomSeVoice.SeVoiceListCount = 3;
 		this.SevI = 0;
-		this.SevI = 0;
 		while (this.SevI < TomSeVoice.SeVoiceListCount)
 		{
 			TomSeVoice.SeVoiceList[this.SevI] = this.SeVoiceFileList[this.SevI];
