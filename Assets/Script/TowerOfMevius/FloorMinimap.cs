@@ -20,7 +20,7 @@ public class FloorMinimap : MonoBehaviour
 	public FloorMinimap()
 	{
 		this.MinimapSprite = new Sprite[31];
-		this.MinimapImage = (Image[,])System.Array.CreateInstance(typeof(Image), new int[2] { 7, 7 });
+		this.MinimapImage = new Image[7, 7];
 	}
 
 	public virtual void Start()
