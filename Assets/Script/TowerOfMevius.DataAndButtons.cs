@@ -6,42 +6,42 @@ public partial class TowerOfMevius : MonoBehaviour {
 
 //-->	// アイテムリストデータ処理
 	public void FC_ItemListData(string command) {
-		int a=default(int);
-		string b=null;
-		TextAsset c=null;
+		int itemNo=default(int);
+		string key=null;
+		TextAsset dataAsset=null;
 
 		if (command == "new") {
-			c = Resources.Load("itemdataformat") as TextAsset;
-			ItemListData = c.text.Split("\n"[0]);
+			dataAsset = Resources.Load("itemdataformat") as TextAsset;
+			ItemListData = dataAsset.text.Split('\n');
 
 			if (AppLanguage == "jpn") {
-				TextAsset d=null;
-				d = Resources.Load("itemname-" + AppLanguage) as TextAsset;
-				ItemNameListJpn = d.text.Split("\n"[0]);
+				TextAsset nameAsset=null;
+				nameAsset = Resources.Load("itemname-" + AppLanguage) as TextAsset;
+				ItemNameListJpn = nameAsset.text.Split('\n');
 			}
-			for (a = 1; a <= ItemRegistMax; a++) {
-				b = "ItemListData" + a;
-				FC_DataSave("string", b, ItemListData[a]);
+			for (itemNo = 1; itemNo <= ItemRegistMax; itemNo++) {
+				key = "ItemListData" + itemNo;
+				FC_DataSave("string", key, ItemListData[itemNo]);
 			}
 			PlayerPrefs.Save();
 		} else if (command == "save") {
-			for (a = 1; a <= ItemRegistMax; a++) {
-				b = "ItemListData" + a;
-				FC_DataSave("string", b, ItemListData[a]);
+			for (itemNo = 1; itemNo <= ItemRegistMax; itemNo++) {
+				key = "ItemListData" + itemNo;
+				FC_DataSave("string", key, ItemListData[itemNo]);
 			}
 			PlayerPrefs.Save();
 		} else if (command == "test") {
-			c = Resources.Load("itemdatatest") as TextAsset;
-			ItemListData = c.text.Split("\n"[0]);
-			for (a = 1; a <= ItemRegistMax; a++) {
-				b = "ItemListData" + a;
-				FC_DataSave("string", b, ItemListData[a]);
+			dataAsset = Resources.Load("itemdatatest") as TextAsset;
+			ItemListData = dataAsset.text.Split('\n');
+			for (itemNo = 1; itemNo <= ItemRegistMax; itemNo++) {
+				key = "ItemListData" + itemNo;
+				FC_DataSave("string", key, ItemListData[itemNo]);
 			}
 			PlayerPrefs.Save();
 		} else if (command == "load") {
-			for (a = 1; a <= ItemRegistMax; a++) {
-				b = "ItemListData" + a;
-				ItemListData[a] = (string)FC_DataLoad("string", b);
+			for (itemNo = 1; itemNo <= ItemRegistMax; itemNo++) {
+				key = "ItemListData" + itemNo;
+				ItemListData[itemNo] = (string)FC_DataLoad("string", key);
 			}
 		}
 	}
