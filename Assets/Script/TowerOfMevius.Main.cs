@@ -192,10 +192,10 @@ public partial class TowerOfMevius : MonoBehaviour
 		MonsterRegistMax = 15;
 		MonsterFloorMax = 15;//フロアモンスター登録数
 		for(I=1;I<=MonsterRegistMax;I++) {MonsterCollisionOn[I] = 0 ;ObjectMonsterCollisionOn[I] = 0;MonsEyeSightCollisionOn[I] = 0;}
-		AnimatorPlayer = (Animator) GameObject.Find(("TowerMap/Players/Player/PlayerObj/Noah")).GetComponent(typeof(Animator));
+		AnimatorPlayer = (Animator) GameObject.Find("TowerMap/Players/Player/PlayerObj/Noah").GetComponent(typeof(Animator));
 		PlayerPlayngAnimation = 0;
 		PlayerAttackMotion = 0;
-		AnimatorCompanion = (Animator) GameObject.Find(("TowerMap/Companions/Companion/CompanionObj/Lily")).GetComponent(typeof(Animator));
+		AnimatorCompanion = (Animator) GameObject.Find("TowerMap/Companions/Companion/CompanionObj/Lily").GetComponent(typeof(Animator));
 		CompanionPlayngAnimation = 0;
 		CompanionAttackMotion = 0;
 		for(I=1;I<=MonsterRegistMax;I++) {
