@@ -182,42 +182,34 @@ public partial class TowerOfMevius : MonoBehaviour {
 				if (iii == 0) {
 					switch (p) {
 					case 1:
-						;
 						Out = 1;
 						break;
 
 					case 2:
-						;
 						Out = 1;
 						break;
 
 					case 4:
-						;
 						Out = 1;
 						break;
 
 					case 6:
-						;
 						Out = 1;
 						break;
 
 					case 7:
-						;
 						Out = 1;
 						break;
 
 					case 10:
-						;
 						Out = 1;
 						break;
 
 					case 14:
-						;
 						Out = 1;
 						break;
 
 					default:
-						;
 						if (p == 99) {
 							Out = 1;
 						}
@@ -229,42 +221,34 @@ public partial class TowerOfMevius : MonoBehaviour {
 					if (iii == 1) {
 						switch (Mr) {
 						case 1:
-							;
 							Out = 1;
 							break;
 
 						case 2:
-							;
 							Out = 1;
 							break;
 
 						case 3:
-							;
 							Out = 1;
 							break;
 
 						case 5:
-							;
 							Out = 1;
 							break;
 
 						case 7:
-							;
 							Out = 1;
 							break;
 
 						case 8:
-							;
 							Out = 1;
 							break;
 
 						case 11:
-							;
 							Out = 1;
 							break;
 
 						default:
-							;
 							if (Mr == 99) {
 								Out = 1;
 							}
@@ -276,42 +260,34 @@ public partial class TowerOfMevius : MonoBehaviour {
 						if (iii == 2) {
 							switch (pp) {
 							case 2:
-								;
 								Out = 1;
 								break;
 
 							case 3:
-								;
 								Out = 1;
 								break;
 
 							case 4:
-								;
 								Out = 1;
 								break;
 
 							case 6:
-								;
 								Out = 1;
 								break;
 
 							case 8:
-								;
 								Out = 1;
 								break;
 
 							case 9:
-								;
 								Out = 1;
 								break;
 
 							case 12:
-								;
 								Out = 1;
 								break;
 
 							default:
-								;
 								if (pp == 99) {
 									Out = 1;
 								}
@@ -323,42 +299,34 @@ public partial class TowerOfMevius : MonoBehaviour {
 							if (iii == 3) {
 								switch (Lus) {
 								case 1:
-									;
 									Out = 1;
 									break;
 
 								case 3:
-									;
 									Out = 1;
 									break;
 
 								case 4:
-									;
 									Out = 1;
 									break;
 
 								case 5:
-									;
 									Out = 1;
 									break;
 
 								case 9:
-									;
 									Out = 1;
 									break;
 
 								case 10:
-									;
 									Out = 1;
 									break;
 
 								case 13:
-									;
 									Out = 1;
 									break;
 
 								default:
-									;
 									if (Lus == 99) {
 										Out = 1;
 									}
@@ -573,42 +541,34 @@ public partial class TowerOfMevius : MonoBehaviour {
 			Lus = MazeBlockData[i - 1, ii];
 			switch (p) {
 			case 3:
-				;
 				Pt = 0;
 				break;
 
 			case 5:
-				;
 				Pt = 0;
 				break;
 
 			case 8:
-				;
 				Pt = 0;
 				break;
 
 			case 9:
-				;
 				Pt = 0;
 				break;
 
 			case 11:
-				;
 				Pt = 0;
 				break;
 
 			case 12:
-				;
 				Pt = 0;
 				break;
 
 			case 13:
-				;
 				Pt = 0;
 				break;
 
 			default:
-				;
 				if (p == 15) {
 					Pt = 0;
 				}
@@ -620,42 +580,34 @@ public partial class TowerOfMevius : MonoBehaviour {
 			}
 			switch (Mr) {
 			case 4:
-				;
 				PtR = 0;
 				break;
 
 			case 6:
-				;
 				PtR = 0;
 				break;
 
 			case 9:
-				;
 				PtR = 0;
 				break;
 
 			case 10:
-				;
 				PtR = 0;
 				break;
 
 			case 12:
-				;
 				PtR = 0;
 				break;
 
 			case 13:
-				;
 				PtR = 0;
 				break;
 
 			case 14:
-				;
 				PtR = 0;
 				break;
 
 			default:
-				;
 				if (Mr == 15) {
 					PtR = 0;
 				}
@@ -667,42 +619,34 @@ public partial class TowerOfMevius : MonoBehaviour {
 			}
 			switch (pp) {
 			case 1:
-				;
 				PtD = 0;
 				break;
 
 			case 5:
-				;
 				PtD = 0;
 				break;
 
 			case 7:
-				;
 				PtD = 0;
 				break;
 
 			case 10:
-				;
 				PtD = 0;
 				break;
 
 			case 11:
-				;
 				PtD = 0;
 				break;
 
 			case 13:
-				;
 				PtD = 0;
 				break;
 
 			case 14:
-				;
 				PtD = 0;
 				break;
 
 			default:
-				;
 				if (pp == 15) {
 					PtD = 0;
 				}
@@ -714,42 +658,34 @@ public partial class TowerOfMevius : MonoBehaviour {
 			}
 			switch (Lus) {
 			case 2:
-				;
 				PtL = 0;
 				break;
 
 			case 6:
-				;
 				PtL = 0;
 				break;
 
 			case 7:
-				;
 				PtL = 0;
 				break;
 
 			case 8:
-				;
 				PtL = 0;
 				break;
 
 			case 11:
-				;
 				PtL = 0;
 				break;
 
 			case 12:
-				;
 				PtL = 0;
 				break;
 
 			case 14:
-				;
 				PtL = 0;
 				break;
 
 			default:
-				;
 				if (Lus == 15) {
 					PtL = 0;
 				}
