@@ -1,29 +1,13 @@
-using 
-System.IO;
-using 
-System.Text;
-using 
-System.Collections; 
-using 
-System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Collections;
+using System.Collections.Generic;
 
-using 
-Boo.Lang; 
-using 
-Boo.Lang.Runtime; 
-using 
-UnityScript.Lang; 
-using 
-UnityEngine; 
-using 
-UnityEngine.UI;
-
-
-
-
-
-
-
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using UnityEngine;
+using UnityEngine.UI;
 
 public partial class TowerOfMevius : MonoBehaviour
 {
