@@ -268,7 +268,7 @@ public partial class TowerOfMevius : MonoBehaviour {
               FC_DataDelete();
               FC_DataSave("int","firstlogin","1");
               FC_LanguageData("new");
-              MonsterNameListJpn=(Resources.Load("monstername-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
+              MonsterNameListJpn=(Resources.Load("monstername-"+AppLanguage) as TextAsset).text.Split('\n');
               FC_LoadLanguage(AppLanguage);
               FC_LanguageText();
               FC_SetTitleScreen("show",LanguageData[4],LanguageData[3]);
@@ -286,8 +286,8 @@ public partial class TowerOfMevius : MonoBehaviour {
               FC_DataDelete();
               FC_DataSave("int","firstlogin","1");
               FC_LanguageData("new");
-              ItemNameListJpn=(Resources.Load("itemname-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
-              MonsterNameListJpn=(Resources.Load("monstername-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
+              ItemNameListJpn=(Resources.Load("itemname-"+AppLanguage) as TextAsset).text.Split('\n');
+              MonsterNameListJpn=(Resources.Load("monstername-"+AppLanguage) as TextAsset).text.Split('\n');
               FC_LoadLanguage(AppLanguage);
               FC_LanguageText();
               FC_SetTitleScreen("show",LanguageData[4],LanguageData[3]);
@@ -303,8 +303,8 @@ public partial class TowerOfMevius : MonoBehaviour {
             }else if(UIbtnClickName=="LanguageJpnClick")
             {
               AppLanguage="jpn";
-              ItemNameListJpn=(Resources.Load("itemname-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
-              MonsterNameListJpn=(Resources.Load("monstername-"+AppLanguage) as TextAsset).text.Split("\n"[0]);
+              ItemNameListJpn=(Resources.Load("itemname-"+AppLanguage) as TextAsset).text.Split('\n');
+              MonsterNameListJpn=(Resources.Load("monstername-"+AppLanguage) as TextAsset).text.Split('\n');
               FC_LoadLanguage(AppLanguage);
               FC_LanguageText();
               Istr=LanguageData[3];

@@ -546,7 +546,7 @@ public partial class TowerOfMevius : MonoBehaviour {
 		TextAsset LoadTextObj = null;
 
 		LoadTextObj = Resources.Load( "towerdata" ) as TextAsset;			
-		TowerDataList = LoadTextObj.text.Split ("\n"[0]);// 改行ごとに分けて配列に格納
+		TowerDataList = LoadTextObj.text.Split('\n');// 改行ごとに分けて配列に格納
 	}
 
 	public virtual string ADTowerListData(int fnDataListNo,int fnOrderNo) {
@@ -579,14 +579,14 @@ public partial class TowerOfMevius : MonoBehaviour {
 		TextAsset LoadTextObj = null;
 
 		LoadTextObj = Resources.Load( "monsterdata" ) as TextAsset;			
-		MonsterDataList = LoadTextObj.text.Split ("\n"[0]);// 改行ごとに分けて配列に格納
+		MonsterDataList = LoadTextObj.text.Split('\n');// 改行ごとに分けて配列に格納
 
 		if(AppLanguage == "jpn"){
 
 TextAsset LoadTextObj2 = null;
 
 		LoadTextObj2 = Resources.Load( "monstername-" + AppLanguage ) as TextAsset;			
-		MonsterNameListJpn = LoadTextObj2.text.Split ("\n"[0]);// 改行ごとに分けて配列に格納
+		MonsterNameListJpn = LoadTextObj2.text.Split('\n');// 改行ごとに分けて配列に格納
 		}
 	}
 
@@ -624,13 +624,13 @@ TextAsset LoadTextObj2 = null;
 		TextAsset LoadTextObj;
 
 		LoadTextObj = Resources.Load( "itemdata" ) as TextAsset;			
-		ItemListData = LoadTextObj.text.Split ("\n"[0]);// 改行ごとに分けて配列に格納
+		ItemListData = LoadTextObj.text.Split('\n');// 改行ごとに分けて配列に格納
 
 		if(AppLanguage == "jpn"){
 			TextAsset LoadTextObj2 = null;
 
 			LoadTextObj2 = Resources.Load( "itemname-" + AppLanguage ) as TextAsset;			
-			ItemNameListJpn = LoadTextObj2.text.Split ("\n"[0]);// 改行ごとに分けて配列に格納
+			ItemNameListJpn = LoadTextObj2.text.Split('\n');// 改行ごとに分けて配列に格納
 		}
 	}
 
