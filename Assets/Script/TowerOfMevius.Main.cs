@@ -28,7 +28,7 @@ public partial class TowerOfMevius : MonoBehaviour
 		SeSoundLoopTime = 0;
 		SeSoundLoopTimeA = 0;
 		FN_SeVoiceSource = (AudioSource) GameObject.Find("BGM_List/SeVoiceList").GetComponent(typeof(AudioSource));
-		FNDQTestShowNo = 0;
+		FNDQTextShowNo = 0;
 		FNDQTextBase = "";
 		FNDQTextFlug = 0;
 		FNDQTextCount = 0;

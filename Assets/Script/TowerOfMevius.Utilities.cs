@@ -346,7 +346,7 @@ public partial class TowerOfMevius : MonoBehaviour
 
 	public virtual void FC_DQText(int fnRegistTextNo, string fnString)
 	{
-		FNDQTestShowNo = fnRegistTextNo;
+		FNDQTextShowNo = fnRegistTextNo;
 		FNDQTextBase = fnString;
 		FNDQTextCount = FNDQTextBase.Length;
 		FNDQTextCloseTime = 99f;
@@ -363,7 +363,7 @@ public partial class TowerOfMevius : MonoBehaviour
 
 	public virtual void FC_DQText2(int fnRegistTextNo, string fnString, float fnCloseTime)
 	{
-		FNDQTestShowNo = fnRegistTextNo;
+		FNDQTextShowNo = fnRegistTextNo;
 		FNDQTextBase = fnString;
 		FNDQTextCount = FNDQTextBase.Length;
 		FNDQTextCloseTime = fnCloseTime;
@@ -380,7 +380,7 @@ public partial class TowerOfMevius : MonoBehaviour
 
 	public virtual void FC_DQTextNoSound(int fnRegistTextNo, float fnShowSpeed, string fnString)
 	{
-		FNDQTestShowNo = fnRegistTextNo;
+		FNDQTextShowNo = fnRegistTextNo;
 		FNDQTextBase = fnString;
 		FNDQTextSpeed = fnShowSpeed;
 		FNDQTextSEbyte = 0;
@@ -406,15 +406,15 @@ public partial class TowerOfMevius : MonoBehaviour
 			if (FNDQTextFlug == 1)
 			{
 				FNDQTextShow = RuntimeServices.op_Addition(FNDQTextShow, FNDQStr[FNDQTextOut]);
-				if (FNDQTestShowNo == 1)
+				if (FNDQTextShowNo == 1)
 				{
 					textMessage.text = FNDQTextShow;
 				}
-				else if (FNDQTestShowNo == 2)
+				else if (FNDQTextShowNo == 2)
 				{
 					textSophieShopMessage.text = FNDQTextShow;
 				}
-				else if (FNDQTestShowNo == 3)
+				else if (FNDQTextShowNo == 3)
 				{
 					textStorageMessage.text = FNDQTextShow;
 				}
@@ -442,15 +442,15 @@ public partial class TowerOfMevius : MonoBehaviour
 		}
 		else if (!(FNDQTextCloseTime > 0f))
 		{
-			if (FNDQTestShowNo == 1)
+			if (FNDQTextShowNo == 1)
 			{
 				textMessage.text = string.Empty;
 			}
-			else if (FNDQTestShowNo == 2)
+			else if (FNDQTextShowNo == 2)
 			{
 				textSophieShopMessage.text = string.Empty;
 			}
-			else if (FNDQTestShowNo == 3)
+			else if (FNDQTextShowNo == 3)
 			{
 				textStorageMessage.text = string.Empty;
 			}

@@ -134,7 +134,7 @@ Text DevelopmentTIME;
  [HideInInspector]
  public Text FN_DQTextString;
   //文字制御用データ
- int FNDQTestShowNo;//デフォルト０:back　1:top　2:DownRight　Tutorial:チュートリアル用
+ int FNDQTextShowNo;//デフォルト０:back　1:top　2:DownRight　Tutorial:チュートリアル用
  string FNDQTextBase;
  int FNDQTextFlug;
  int FNDQTextCount; ////テキスト配列のまわす回数を決める。英語と日本語は同じ回数だが
